@@ -1,56 +1,270 @@
 using System;
+using System.Collections.ObjectModel;
+using System.Data;
+using System.Linq;
 using System.Windows;
+using cyvoZa.SfChartVMMV;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Graphics;
+using Syncfusion.Pdf.Grid;
 
 namespace cyvoZa
 {
+    /// <summary>
+    /// Handlers the main window's XAML wires, the delegate of the firmware update and the
+    /// power-loss formula of the calibration.
+    /// </summary>
     public partial class MainWindow
     {
         // Handed to Dispatcher.BeginInvoke when the firmware update finishes (MainWindow.Base.cs).
         private delegate void finishedProcessDelegate(string output);
 
+        /// <summary>
+        /// Power lost at this rpm: a·rpm² + b·rpm + c with a, b and c from the calibration text
+        /// boxes. LineReceived adds its absolute value to the power out while calibration is applied.
+        /// </summary>
         private double powerloss(float rpm)
         {
-            return 0;
+            return float.Parse(constant_a.Text) * rpm * rpm + float.Parse(constant_b.Text) * rpm + float.Parse(constant_c.Text);
         }
 
+        /// <summary>
+        /// Opens the chart type editor on the current chart type. As on a SETUP line
+        /// (MainWindow.Base.cs), recorded runs go to a temp file that the editor reopens in the new
+        /// main window when it closes, and this window closes.
+        /// </summary>
         private void cmdEditChartType_Click(object sender, RoutedEventArgs e)
         {
+            int count1 = (grdTest1.ItemsSource as ObservableCollection<chartModel>).Count();
+            int count2 = (grdTest2.ItemsSource as ObservableCollection<chartModel>).Count();
+            int count3 = (grdTest3.ItemsSource as ObservableCollection<chartModel>).Count();
+
+            ChartTypeWindow window = new ChartTypeWindow();
+            if (count1 + count2 + count3 > 0)
+            {
+                saveTempFile();
+                window.tempFilePath = tmpFilePath;
+            }
+
+            window.LoadAllRecords(cmbChartType.SelectedIndex);
+            window.Show();
+            this.Close();
         }
 
+        /// <summary>
+        /// Opens the board's settings window exactly as a SETUP line from the board does.
+        /// </summary>
         private void cmdDynoSettings_Click(object sender, RoutedEventArgs e)
         {
+            ProcessGaugesData("SETUP");
         }
 
+        /// <summary>
+        /// Prints the summary table (peaks of each run) to a PDF and shows it in the print
+        /// preview: the page of cmdPrintChartSummary_Click (MainWindow.9.xaml.cs) without the chart.
+        /// </summary>
         private void cmdPrintSummary_Click(object sender, RoutedEventArgs e)
         {
+            PdfDocument doc = new PdfDocument();
+            doc.PageSettings.Size = PdfPageSize.Letter;
+            doc.PageSettings.Orientation = PdfPageOrientation.Landscape;
+            doc.PageSettings.Margins.All = 25;
+            PdfPage page = doc.Pages.Add();
+            PdfGraphics page1Graphics = page.Graphics;
+
+            PdfFont titlefont = new PdfStandardFont(PdfFontFamily.TimesRoman, 16, PdfFontStyle.Bold);
+            page1Graphics.DrawString("SUMMARY TEST RESULTS (MAX)", titlefont, PdfBrushes.Black, new System.Drawing.PointF(0, 0));
+            PdfBitmap logo = new PdfBitmap(AppDomain.CurrentDomain.BaseDirectory + "\\Media\\dalraNix_color_black.png");
+            page1Graphics.DrawImage(logo, 630, 0, 110, 18);
+
+            drawSummaryTable(page);
+
+            PdfFont copyrightfont = new PdfStandardFont(PdfFontFamily.TimesRoman, 10);
+            page1Graphics.DrawString("© Copyright " + DateTime.Now.Year.ToString() + " DALRANIX, LLC. All Rights Reserved.", copyrightfont, PdfBrushes.Black, new System.Drawing.PointF(260, 550));
+            page1Graphics.DrawString(DateTime.Now.ToString(), copyrightfont, PdfBrushes.Black, new System.Drawing.PointF(0, 550));
+            page1Graphics.DrawString("DALRANIX.com", copyrightfont, PdfBrushes.Black, new System.Drawing.PointF(670, 550));
+
+            string tempFileName = System.IO.Path.GetTempFileName();
+            doc.Save(tempFileName);
+            doc.Close(true);
+
+            PrintPreview pw = new PrintPreview();
+            pw.pdfviewer1.ReferencePath = AppDomain.CurrentDomain.BaseDirectory + "\\";
+            pw.pdfviewer1.RenderingEngine = Syncfusion.Windows.PdfViewer.PdfRenderingEngine.Pdfium;
+            pw.pdfviewer1.Load(tempFileName);
+            pw.pdfviewer1.ZoomMode = Syncfusion.Windows.PdfViewer.ZoomMode.FitPage;
+            pw.Show();
+        }
+
+        /// <summary>
+        /// Draws the summary table of cmdPrintChartSummary_Click at y = 30: headings by
+        /// _currentunits, one row per run with each column's peak.
+        /// </summary>
+        private void drawSummaryTable(PdfPage page)
+        {
+            string torqueUnit = _currentunits == 1 ? "N·mm" : _currentunits == 2 ? "lb·ft" : "oz·in";
+            string powerUnit = _currentunits == 1 ? "W" : "hp";
+            DataTable table = new DataTable();
+            foreach (string column in new[] { "Description", "RPM", "Torque (" + torqueUnit + ")", "Power In (" + powerUnit + ")",
+                                              "Power Out (" + powerUnit + ")", "Voltage (V)", "Current (A)", "Efficiency (%)" })
+                table.Columns.Add(column);
+
+            table.Rows.Add(summaryPrintRow(chartlegend1.Header, grdTest1?.ItemsSource));
+            table.Rows.Add(summaryPrintRow(chartlegend2.Header, grdTest2?.ItemsSource));
+            table.Rows.Add(summaryPrintRow(chartlegend3.Header, grdTest3?.ItemsSource));
+
+            PdfGrid grid = new PdfGrid();
+            grid.DataSource = table;
+            PdfGridRowStyle style = new PdfGridRowStyle();
+            style.Font = new PdfStandardFont(PdfFontFamily.TimesRoman, 8);
+            style.TextBrush = PdfBrushes.Black;
+            for (int i = 0; i < 3; i++)
+            {
+                grid.Rows[i].Height = 15;
+                grid.Rows[i].Style = style;
+            }
+
+            PdfStringFormat format = new PdfStringFormat();
+            format.Alignment = PdfTextAlignment.Left;
+            format.LineAlignment = PdfVerticalAlignment.Middle;
+            for (int i = 0; i < 8; i++)
+                grid.Columns[i].Format = format;
+
+            grid.ApplyBuiltinStyle(PdfGridBuiltinStyle.PlainTable5);
+            grid.Draw(page, new System.Drawing.PointF(0, 30));
+        }
+
+        // One printed summary row: the run's legend, then the peak of each column, rounded as
+        // cmdPrintChartSummary_Click rounds them.
+        private object[] summaryPrintRow(object header, object testRows)
+        {
+            return new object[] { header,
+                maxFunction(testRows, (x, y) => x.RPM > y.RPM, x => $"{Math.Round(x.RPM, 0)}@{Math.Round(x.Time, 2)}s"),
+                maxFunction(testRows, (x, y) => x.Torque > y.Torque, x => $"{Math.Round(x.Torque, 2)}@{Math.Round(x.RPM, 0)}rev/min"),
+                maxFunction(testRows, (x, y) => x.PowerIn > y.PowerIn, x => $"{Math.Round(x.PowerIn, 2)}@{Math.Round(x.RPM, 0)}rev/min"),
+                maxFunction(testRows, (x, y) => x.PowerOut > y.PowerOut, x => $"{Math.Round(x.PowerOut, 2)}@{Math.Round(x.RPM, 0)}rev/min"),
+                maxFunction(testRows, (x, y) => x.Voltage > y.Voltage, x => $"{Math.Round(x.Voltage, 2)}@{Math.Round(x.RPM, 0)}rev/min"),
+                maxFunction(testRows, (x, y) => x.Current > y.Current, x => $"{Math.Round(x.Current, 2)}@{Math.Round(x.RPM, 0)}rev/min"),
+                maxFunction(testRows, (x, y) => x.Efficiency > y.Efficiency, x => $"{Math.Round(x.Efficiency, 2)}@{Math.Round(x.RPM, 0)}rev/min") };
         }
 
         private void cmdSendTest1_Click(object sender, RoutedEventArgs e)
         {
+            sendTestToLabel(grdTest1?.ItemsSource);
         }
 
         private void cmdSendTest2_Click(object sender, RoutedEventArgs e)
         {
+            sendTestToLabel(grdTest2?.ItemsSource);
         }
 
         private void cmdSendTest3_Click(object sender, RoutedEventArgs e)
         {
+            sendTestToLabel(grdTest3?.ItemsSource);
         }
 
+        /// <summary>
+        /// Opens the sticker form filled with the run's peak RPM, power out, efficiency and
+        /// torque, taken as the summary table takes them. An empty run gives empty fields.
+        /// </summary>
+        private void sendTestToLabel(object testRows)
+        {
+            StickerLabelWindow window = new StickerLabelWindow();
+            window.sRPM = maxFunction(testRows, (x, y) => x.RPM > y.RPM, x => $"{x.RPM}");
+            window.sPower = maxFunction(testRows, (x, y) => x.PowerOut > y.PowerOut, x => $"{x.PowerOut}");
+            window.sEff = maxFunction(testRows, (x, y) => x.Efficiency > y.Efficiency, x => $"{x.Efficiency}");
+            window.sTorque = maxFunction(testRows, (x, y) => x.Torque > y.Torque, x => $"{x.Torque}");
+            window.ShowDialog();
+        }
+
+        // The open label sheet, view-only, as the sticker form's View Labels opens it.
         private void cmdViewLabels_Click(object sender, RoutedEventArgs e)
         {
+            StickerLabelSheetWindow lblWindow = new StickerLabelSheetWindow("", "", "", "", "", "", 0, true);
+            lblWindow.ShowDialog();
         }
 
         private void cmdPrintLabel_Click(object sender, RoutedEventArgs e)
         {
+            PrintLabel();
         }
 
+        /// <summary>
+        /// Fits powerloss(rpm) = a·rpm² + b·rpm + c by least squares to test run 1, recorded with
+        /// the motor running free (power out against RPM), and writes a, b and c to their text
+        /// boxes. RPM is taken in thousands for the fit so the sums stay well inside double
+        /// precision; a and b are scaled back afterwards.
+        /// </summary>
         private void btnCalibrate_Click(object sender, RoutedEventArgs e)
         {
+            ObservableCollection<chartModel> run = grdTest1.ItemsSource as ObservableCollection<chartModel>;
+            if (run == null || run.Select(x => x.RPM).Distinct().Count() < 3)
+            {
+                MessageBox.Show("Record test run #1 with the motor running free at three or more different RPM first.", "Calibration", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
+
+            // s[k] = Σx^k and t[k] = Σx^k·y; the normal equations are Σ_j s[i+j]·coef[j] = t[i]
+            // for the unknowns c, b, a (coef[0..2]), solved by Cramer's rule.
+            double[] s = new double[5];
+            double[] t = new double[3];
+            foreach (chartModel row in run)
+            {
+                double x = row.RPM / 1000.0;
+                for (int k = 0; k < 5; k++) s[k] += Math.Pow(x, k);
+                for (int k = 0; k < 3; k++) t[k] += Math.Pow(x, k) * row.PowerOut;
+            }
+
+            double[,] m = { { s[0], s[1], s[2] }, { s[1], s[2], s[3] }, { s[2], s[3], s[4] } };
+            double[] coef = new double[3];
+            for (int j = 0; j < 3; j++)
+            {
+                double[,] mj = (double[,])m.Clone();
+                for (int i = 0; i < 3; i++) mj[i, j] = t[i];
+                coef[j] = det3(mj) / det3(m);
+            }
+
+            constant_a.Text = (coef[2] / 1000000).ToString();
+            constant_b.Text = (coef[1] / 1000).ToString();
+            constant_c.Text = coef[0].ToString();
         }
 
+        private static double det3(double[,] m)
+        {
+            return m[0, 0] * (m[1, 1] * m[2, 2] - m[1, 2] * m[2, 1])
+                 - m[0, 1] * (m[1, 0] * m[2, 2] - m[1, 2] * m[2, 0])
+                 + m[0, 2] * (m[1, 0] * m[2, 1] - m[1, 1] * m[2, 0]);
+        }
+
+        /// <summary>
+        /// Applies LineReceived's calibrated formulas to every recorded row: power out plus the
+        /// absolute power loss, torque rebuilt from that power and the rpm, efficiency from that
+        /// power over power in. Each click adds the loss again. Then redraws chart and summary.
+        /// </summary>
         private void btnReCalculate_Click(object sender, RoutedEventArgs e)
         {
+            try
+            {
+                foreach (var run in new[] { grdTest1.ItemsSource, grdTest2.ItemsSource, grdTest3.ItemsSource })
+                {
+                    foreach (chartModel row in run as ObservableCollection<chartModel>)
+                    {
+                        float power = (float)Math.Abs(powerloss(row.RPM)) + row.PowerOut;
+                        row.PowerOut = power;
+                        if (row.RPM > 0) { row.Torque = (power * 1000) / (6.2832f * row.RPM / 60); }
+                        else { row.Torque = 0; }
+                        if (row.PowerIn > 0) { row.Efficiency = (power / row.PowerIn) * 100; }
+                        else { row.Efficiency = 0; }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("The runs could not be recalculated. Check the calibration constants a, b and c.\r\n\r\n(" + ex.Message + ")", "Calibration", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
+
+            typeChartRefresh();
+            SummaryOnDatagrid();
         }
     }
 }
