@@ -60,8 +60,8 @@ namespace cyvoZa
         }
 
         /// <summary>
-        /// Maps an axis combo index to a chartModel property name; indices 1-15 follow the
-        /// axisItems order. Index 0 ("None") and anything outside 1-15 fall through, so no property
+        /// Maps an axis combo index to a chartModel property name; indices 1-19 follow the
+        /// axisItems order. Index 0 ("None") and anything outside 1-19 fall through, so no property
         /// name is set.
         /// </summary>
         private string axisBinding(int val)
@@ -69,21 +69,25 @@ namespace cyvoZa
             string v = "";
             switch (val)
             {
-                case 1: { v = "AngularSpeed";  break; }
-                case 2: { v = "RPMV"; break; }
-                case 3: { v = "LinearSpeed"; break; }
-                case 4: { v = "MechanicalTorque"; break; }
-                case 5: { v = "ElectricalPower"; break; }
-                case 6: { v = "MechanicalPower"; break; }
-                case 7: { v = "Voltage"; break; }
-                case 8: { v = "Current"; break; }
-                case 9: { v = "mAh"; break; }
-                case 10: { v = "Temp1"; break; }
-                case 11: { v = "Temp2"; break; }
-                case 12: { v = "Temp3"; break; }
-                case 13: { v = "Temp4"; break; }
-                case 14: { v = "Efficiency"; break; }
-                case 15: { v = "Time"; break; }
+                case 1: { v = "RPM"; break; }
+                case 2: { v = "KV"; break; }
+                case 3: { v = "RPM_1G"; break; }
+                case 4: { v = "KV_1G"; break; }
+                case 5: { v = "RPM_2G"; break; }
+                case 6: { v = "KV_2G"; break; }
+                case 7: { v = "LinearSpeed"; break; }
+                case 8: { v = "Torque"; break; }
+                case 9: { v = "PowerIn"; break; }
+                case 10: { v = "PowerOut"; break; }
+                case 11: { v = "Voltage"; break; }
+                case 12: { v = "Current"; break; }
+                case 13: { v = "mAh"; break; }
+                case 14: { v = "Temp1"; break; }
+                case 15: { v = "Temp2"; break; }
+                case 16: { v = "Temp3"; break; }
+                case 17: { v = "Temp4"; break; }
+                case 18: { v = "Efficiency"; break; }
+                case 19: { v = "Time"; break; }
             }
 
             return v;
@@ -256,37 +260,45 @@ namespace cyvoZa
                         else if (count > 1)
                         {
 
-                            float AngularSpeed = float.Parse(values[0]);
-                            float RPMV = float.Parse(values[1]);
-                            float LinearSpeed = float.Parse(values[2]);
-                            float MechanicalTorque = float.Parse(values[3]);
-                            float ElectricalPower = float.Parse(values[4]);
-                            float MechanicalPower = float.Parse(values[5]);
-                            float Voltage = float.Parse(values[6]);
-                            float Current = float.Parse(values[7]);
-                            float mAh = float.Parse(values[8]);
-                            float Temp1 = float.Parse(values[9]);
-                            float Temp2 = float.Parse(values[10]);
-                            float Temp3 = float.Parse(values[11]);
-                            float Temp4 = float.Parse(values[12]);
-                            float Units = float.Parse(values[13]);
-                            float TypeDyno = float.Parse(values[14]);
-                            float Efficiency = float.Parse(values[15]);
-                            float Time = float.Parse(values[16]);
-                            float EffectiveInertia = float.Parse(values[17]);
-                            float PulseCount = float.Parse(values[18]);
-                            float TrannyRatio = float.Parse(values[19]);
-                            float PulseRev = float.Parse(values[20]);
+                            float RPM = float.Parse(values[0]);
+                            float KV = float.Parse(values[1]);
+                            float RPM_1G = float.Parse(values[2]);
+                            float KV_1G = float.Parse(values[3]);
+                            float RPM_2G = float.Parse(values[4]);
+                            float KV_2G = float.Parse(values[5]);
+                            float LinearSpeed = float.Parse(values[6]);
+                            float Torque = float.Parse(values[7]);
+                            float PowerIn = float.Parse(values[8]);
+                            float PowerOut = float.Parse(values[9]);
+                            float Voltage = float.Parse(values[10]);
+                            float Current = float.Parse(values[11]);
+                            float mAh = float.Parse(values[12]);
+                            float Temp1 = float.Parse(values[13]);
+                            float Temp2 = float.Parse(values[14]);
+                            float Temp3 = float.Parse(values[15]);
+                            float Temp4 = float.Parse(values[16]);
+                            float Units = float.Parse(values[17]);
+                            float TypeDyno = float.Parse(values[18]);
+                            float Efficiency = float.Parse(values[19]);
+                            float Time = float.Parse(values[20]);
+                            float Inertia = float.Parse(values[21]);
+                            float PulseCounts = float.Parse(values[22]);
+                            float TrannyRatio = float.Parse(values[23]);
+                            float FlywheelMarkers = float.Parse(values[24]);
 
                             (grdTest1.ItemsSource as ObservableCollection<chartModel>).Add(new chartModel()
                             {
                                 #region assign individual values from testing to the chart structure
-                                AngularSpeed = AngularSpeed,
-                                RPMV = RPMV,
+                                RPM = RPM,
+                                KV = KV,
+                                RPM_1G = RPM_1G,
+                                KV_1G = KV_1G,
+                                RPM_2G = RPM_2G,
+                                KV_2G = KV_2G,
                                 LinearSpeed = LinearSpeed,
-                                MechanicalTorque = MechanicalTorque,
-                                ElectricalPower = ElectricalPower,
-                                MechanicalPower = MechanicalPower,
+                                Torque = Torque,
+                                PowerIn = PowerIn,
+                                PowerOut = PowerOut,
                                 Voltage = Voltage,
                                 Current = Current,
                                 mAh = mAh,
@@ -298,10 +310,10 @@ namespace cyvoZa
                                 TypeDyno = TypeDyno,
                                 Efficiency = Efficiency,
                                 Time = Time,
-                                EffectiveInertia = EffectiveInertia,
-                                PulseCount = PulseCount,
+                                Inertia = Inertia,
+                                PulseCounts = PulseCounts,
                                 TrannyRatio = TrannyRatio,
-                                PulseRev = PulseRev,
+                                FlywheelMarkers = FlywheelMarkers,
                                 Dummy = 0
                                 #endregion
                             });
@@ -448,6 +460,7 @@ namespace cyvoZa
                         cmbStack.SelectedIndex.ToString() + 
                         System.Environment.NewLine;
                     File.AppendAllText(_confPath, line);
+                    txtChartID.Text = cmbChartType.Items.Count.ToString();
 
                     isNewRecord = false;
                 }
@@ -499,7 +512,7 @@ namespace cyvoZa
             }
             // Reloading rebuilds the name list so that a renamed or appended type shows, then
             // reselects and redraws.
-            LoadAllRecords(cmbChartType.SelectedIndex);
+            LoadAllRecords(int.Parse(txtChartID.Text));
             selectRecord();
             typeChartRefresh();
 
@@ -618,7 +631,7 @@ namespace cyvoZa
                 Properties.Settings.Default.Save();
             }
 
-            MainWindow_HB window = new MainWindow_HB();
+            MainWindow window = new MainWindow();
             // An empty tempFilePath skips reopening a file.
             if (tempFilePath != "") window.OpenTempFile(tempFilePath);
             this.Cursor = Cursors.Arrow;
