@@ -1,4 +1,3 @@
-using LabelSticker.Utils;
 using System;
 
 namespace LabelSticker.Classes

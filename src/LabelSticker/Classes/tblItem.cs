@@ -1,4 +1,3 @@
-using LabelSticker.Utils;
 
 namespace LabelSticker.Classes
 {

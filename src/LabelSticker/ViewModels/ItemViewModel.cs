@@ -241,11 +241,11 @@ namespace LabelSticker.ViewModels
             {
                 sqlCondition = sqlCondition + "\nSerial No should be entered";
             }
-            if (SelectedModel == null)
+            if (SelectedModel <= 0)
             {
                 sqlCondition = sqlCondition + "\nModel must be selected";
             }
-            if (SelectedType == null)
+            if (SelectedType <= 0)
             {
                 sqlCondition = sqlCondition + "\nType must be selected";
             }
