@@ -9,6 +9,9 @@ namespace cyvoZa
         /// </summary>
         public App()
         {
+            // Saving and exporting write Windows-1252, which .NET provides only through the
+            // code-pages provider.
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
         }
     }
 }

@@ -20,7 +20,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using Microsoft.Win32;
 using Syncfusion.Data;
-using Syncfusion.Data.Extensions;
 using Syncfusion.SfSkinManager;
 using Syncfusion.UI.Xaml.Charts;
 using Syncfusion.UI.Xaml.Gauges;

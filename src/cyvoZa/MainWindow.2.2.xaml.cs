@@ -9,7 +9,6 @@ using Microsoft.Win32;
 using System.Windows.Threading;
 using System.IO;
 using Syncfusion.UI.Xaml.Grid;
-using UsbWrapperLib;
 using Pololu.Usc;
 using System.Windows.Input;
 using Syncfusion.UI.Xaml.Gauges;

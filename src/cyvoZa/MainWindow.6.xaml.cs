@@ -1,10 +1,6 @@
 using System.Windows;
-using System.Data.OleDb;
 using System.Windows.Controls;
-using TeensySharp;
 using System.IO.Ports;
-using System.Windows.Controls.DataVisualization;
-using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Threading;
 
 namespace cyvoZa

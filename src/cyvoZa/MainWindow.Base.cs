@@ -17,20 +17,13 @@ namespace cyvoZa
     using Syncfusion.XlsIO;
     using cyvoZa.Properties;
     using Syncfusion.Data;
-    using Syncfusion.Data.Extensions;
-    using Syncfusion.Windows.Tools.Controls;
-    using Syncfusion.Windows.Controls;
     using System.Windows.Input;
     using Syncfusion.Windows.PdfViewer;
     using System.Printing;
     using Microsoft.Win32;
-    using Data;
     using System.Collections.ObjectModel;
-    using ConvertAAX_X_5020_INI;
 
 	using System.Linq;
-    using Syncfusion.XlsIO.Parser.Biff_Records.Charts;
-    using Syncfusion.Compression;
     using System.Windows.Markup;
 	using System.Collections.Concurrent;
     using System.Timers;

@@ -1,4 +1,3 @@
-using models;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using System;

@@ -9,7 +9,6 @@ using Syncfusion.Pdf.Graphics;
 using System.Drawing;
 using System.IO;
 using Syncfusion.Windows.PdfViewer;
-using LabelSticker.Models;
 using LabelSticker.ViewModels;
 
 namespace cyvoZa

@@ -33,7 +33,7 @@ namespace cyvoZa.SfChartVMMV
             SequenceCollection = new ObservableCollection<sequenceModel>();
             SequenceList = new ObservableCollection<sequenceListModel>();
             ManualBrakeLoadCollection = new ObservableCollection<manualbrakeloadModel>();
-            LiveGaugeList = new List<string>() { "None", "Angular Speed", "Kv", "Linear Speed", "Mechanical Torque", "Electrical Power", "Mechanical Power", "Voltage", "Current", "mAh", "Temp. #1", "Temp. #2", "Temp. #3", "Temp. #4", "Efficiency" };
+            LiveGaugeList = new List<string>() { "None", "RPM", "kV", "RPM (1st Gear)", "kV (1st Gear)", "RPM (2nd Gear)", "kV (2nd Gear)", "Linear Speed", "Torque", "Power In", "Power Out", "Voltage", "Current", "mAh", "Temp. #1", "Temp. #2", "Temp. #3", "Ambient Temp.", "Efficiency" };
             // Ascending ranges stored as text with thousands separators, so parsing one must
             // accept the comma.
             CircularGaugeList = new List<string>() { "10", "50", "100", "500", "1,000", "5,000", "10,000", "20,000", "30,000", "40,000", "50,000", "60,000", "70,000", "80,000", "90,000", "100,000", "250,000", "500,000" };
