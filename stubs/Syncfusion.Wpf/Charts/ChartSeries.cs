@@ -1,5 +1,7 @@
 // Stand-in for Syncfusion's chart series: plain WPF controls that draw nothing. They keep what
 // the XAML and code set; a change of Label or VisibilityOnLegend renews the chart's legend items.
+// A series' own Y axis is its logical child, so that the axis' bindings resolve.
+using System.Collections;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -85,7 +87,8 @@ namespace Syncfusion.UI.Xaml.Charts
         }
 
         public static readonly DependencyProperty YAxisProperty =
-            DependencyProperty.Register(nameof(YAxis), typeof(ChartAxis), typeof(FastLineBitmapSeries));
+            DependencyProperty.Register(nameof(YAxis), typeof(ChartAxis), typeof(FastLineBitmapSeries),
+                new PropertyMetadata(null, (d, e) => ((FastLineBitmapSeries)d).YAxisChanged((ChartAxis)e.OldValue, (ChartAxis)e.NewValue)));
 
         public ChartAxis YAxis
         {
@@ -100,6 +103,16 @@ namespace Syncfusion.UI.Xaml.Charts
         {
             get => (bool)GetValue(EnableAntiAliasingProperty);
             set => SetValue(EnableAntiAliasingProperty, value);
+        }
+
+        protected override IEnumerator LogicalChildren =>
+            (YAxis != null && YAxis.Parent == this ? new object[] { YAxis } : new object[0]).GetEnumerator();
+
+        /// <summary>An axis shared by several series stays the child of the first.</summary>
+        private void YAxisChanged(ChartAxis oldAxis, ChartAxis newAxis)
+        {
+            if (oldAxis != null && oldAxis.Parent == this) RemoveLogicalChild(oldAxis);
+            if (newAxis != null && newAxis.Parent == null) AddLogicalChild(newAxis);
         }
     }
 

@@ -1,5 +1,5 @@
-// Stand-in for Syncfusion's SfChart: a plain WPF control that draws nothing. It keeps the axes,
-// rows, area brush and behaviours that the XAML and code set. RenderSeries is the non-public
+// Stand-in for Syncfusion's SfChart: a plain WPF control that draws nothing. It keeps the axes
+// (as logical children), rows, area brush and behaviours that the XAML and code set. RenderSeries is the non-public
 // method the print code invokes by reflection before it renders a chart to a bitmap.
 using System.Collections.ObjectModel;
 using System.Windows;
@@ -9,8 +9,13 @@ namespace Syncfusion.UI.Xaml.Charts
 {
     public class SfChart : ChartBase
     {
+        private static void AxisChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((SfChart)d).Adopt(e.OldValue, e.NewValue);
+        }
+
         public static readonly DependencyProperty PrimaryAxisProperty =
-            DependencyProperty.Register(nameof(PrimaryAxis), typeof(ChartAxis), typeof(SfChart));
+            DependencyProperty.Register(nameof(PrimaryAxis), typeof(ChartAxis), typeof(SfChart), new PropertyMetadata(null, AxisChanged));
 
         public ChartAxis PrimaryAxis
         {
@@ -19,7 +24,7 @@ namespace Syncfusion.UI.Xaml.Charts
         }
 
         public static readonly DependencyProperty SecondaryAxisProperty =
-            DependencyProperty.Register(nameof(SecondaryAxis), typeof(ChartAxis), typeof(SfChart));
+            DependencyProperty.Register(nameof(SecondaryAxis), typeof(ChartAxis), typeof(SfChart), new PropertyMetadata(null, AxisChanged));
 
         public ChartAxis SecondaryAxis
         {
