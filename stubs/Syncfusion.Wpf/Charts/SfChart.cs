@@ -1,6 +1,7 @@
 // Stand-in for Syncfusion's SfChart: a plain WPF control that draws nothing. It keeps the axes
-// (as logical children), rows, area brush and behaviours that the XAML and code set. RenderSeries is the non-public
-// method the print code invokes by reflection before it renders a chart to a bitmap.
+// (as logical children), rows, area brush and behaviours that the XAML and code set. RenderSeries
+// is the non-public method the print code invokes by reflection before it renders a chart to a
+// bitmap.
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Media;
