@@ -247,14 +247,19 @@ namespace cyvoZa
             {
                 foreach (var run in new[] { grdTest1.ItemsSource, grdTest2.ItemsSource, grdTest3.ItemsSource })
                 {
-                    foreach (chartModel row in run as ObservableCollection<chartModel>)
+                    ObservableCollection<chartModel> rows = run as ObservableCollection<chartModel>;
+                    for (int i = 0; i < rows.Count; i++)
                     {
+                        chartModel row = rows[i];
                         float power = (float)Math.Abs(powerloss(row.RPM)) + row.PowerOut;
                         row.PowerOut = power;
                         if (row.RPM > 0) { row.Torque = (power * 1000) / (6.2832f * row.RPM / 60); }
                         else { row.Torque = 0; }
                         if (row.PowerIn > 0) { row.Efficiency = (power / row.PowerIn) * 100; }
                         else { row.Efficiency = 0; }
+                        // chartModel raises no change events: putting the row back raises Replace,
+                        // so the grid and the chart read it again.
+                        rows[i] = row;
                     }
                 }
             }
