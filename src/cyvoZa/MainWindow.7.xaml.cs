@@ -44,6 +44,12 @@ namespace cyvoZa
                     var workBook = excelEngine.Excel.Workbooks[0];
                     // SAVE WORKBOOK
                     workBook.SaveAs(sequenceFileName, ",");
+                    // A new sequence joins the list under the name typed for it.
+                    if (!cmbSequenceList.Items.Contains(txtSequenceName.Text))
+                    {
+                        System.IO.File.AppendAllText(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\dalraNix\\Sequences\\sequencelist.csv", txtSequenceName.Text + "," + txtSequenceFileName.Text + "\r\n");
+                        this.addSequenceList();
+                    }
                     MessageBox.Show("Sequence Saved!", "Save Sequence", MessageBoxButton.OK, MessageBoxImage.Information);
                     // The sequence list is reloaded only after a successful save, so the newly
                     // written file can appear in it.
