@@ -48,7 +48,8 @@ namespace cyvoZa
                     if (!cmbSequenceList.Items.Contains(txtSequenceName.Text))
                     {
                         System.IO.File.AppendAllText(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\dalraNix\\Sequences\\sequencelist.csv", txtSequenceName.Text + "," + txtSequenceFileName.Text + "\r\n");
-                        this.addSequenceList();
+                        cmbSequenceList.Items.Add(txtSequenceName.Text);
+                        cmbSequenceList.SelectedItem = txtSequenceName.Text;
                     }
                     MessageBox.Show("Sequence Saved!", "Save Sequence", MessageBoxButton.OK, MessageBoxImage.Information);
                     // The sequence list is reloaded only after a successful save, so the newly

@@ -37,8 +37,7 @@ namespace cyvoZa.SfChartVMMV
             // Ascending ranges stored as text with thousands separators, so parsing one must
             // accept the comma.
             CircularGaugeList = new List<string>() { "10", "50", "100", "500", "1,000", "5,000", "10,000", "20,000", "30,000", "40,000", "50,000", "60,000", "70,000", "80,000", "90,000", "100,000", "250,000", "500,000" };
-            // Same entries in the same order as LiveGaugeList with "Time" appended, so a shared
-            // choice has the same index in both lists. Index 0 is "None".
+            // The other version's quantities with "Time" appended; no view binds this list. Index 0 is "None".
             ChartTypeList = new List<string>() { "None", "Angular Speed", "Kv", "Linear Speed", "Mechanical Torque", "Electrical Power", "Mechanical Power", "Voltage", "Current", "mAh", "Temp. #1", "Temp. #2", "Temp. #3", "Temp. #4", "Efficiency", "Time" };
         }
     }
