@@ -45,6 +45,99 @@ namespace cyvoZa
             // 742-point drawable width.
             page1Graphics.DrawImage(logo, 630, 0, 110, 18);
 
+            drawSummaryTable(page);
+
+
+            // GetTempFileName creates an empty file up front; the JPEG encoder then overwrites it
+            // through File.Create.
+            string saveImage = System.IO.Path.GetTempFileName();
+            double actualWidth = chart.DesiredSize.Width;
+            double actualHeight = chart.DesiredSize.Height;
+            // The clone is sized explicitly so the snapshot does not depend on the on-screen
+            // chart's current size.
+            var targetWidth = 950;
+            var targetHeight = 600;
+
+            JpegBitmapEncoder encoder = new JpegBitmapEncoder();
+            var actualprintChart = chart.CloneSfChart() as SfChart;
+            if (actualprintChart != null)
+            {
+                actualprintChart.Width = targetWidth;
+                actualprintChart.Height = targetHeight;
+
+                // Measure and Arrange must run before rendering, because a clone outside any
+                // window has no layout and would render at zero size.
+                actualprintChart.Measure(new System.Windows.Size(double.PositiveInfinity, double.PositiveInfinity));
+                actualprintChart.Arrange(new Rect(0, 0, actualprintChart.DesiredSize.Width, actualprintChart.DesiredSize.Height));
+
+                // The clone is never placed in a window, so its series are drawn by invoking the
+                // chart's non-public RenderSeries through reflection; if that member is renamed or
+                // removed, GetMethod returns null and the Invoke call throws.
+                var RenderSeries = actualprintChart.GetType().GetMethod("RenderSeries", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod).Invoke(actualprintChart, new object[] { });
+
+                var printChart = actualprintChart as FrameworkElement;
+                if (printChart != null && encoder != null)
+                {
+                    var printChartBackGroundRectangle = new System.Windows.Shapes.Rectangle();
+                    printChartBackGroundRectangle.Width = actualprintChart.DesiredSize.Width;
+                    printChartBackGroundRectangle.Height = actualprintChart.DesiredSize.Height;
+                    printChartBackGroundRectangle.Fill = new SolidColorBrush(System.Windows.Media.Colors.White);
+                    // The white rectangle is rendered before the chart because JPEG has no alpha
+                    // channel and transparent Pbgra32 pixels would otherwise come out black.
+                    printChartBackGroundRectangle.Measure(new System.Windows.Size(actualprintChart.DesiredSize.Width, actualprintChart.DesiredSize.Height));
+                    printChartBackGroundRectangle.Arrange(new Rect(0, 0, actualprintChart.DesiredSize.Width, actualprintChart.DesiredSize.Height));
+
+                    // Pixel size and DPI are both multiplied by scale, so a 950x600 chart becomes
+                    // 4750x3000 pixels at 480 DPI: the physical size stays 9.9 x 6.25 inches while
+                    // the snapshot gets five times the detail.
+                    var sc = new RenderTargetBitmap((int)(actualprintChart.DesiredSize.Width) * scale, (int)(actualprintChart.DesiredSize.Height) * scale,
+                                                    96 * scale, 96 * scale, PixelFormats.Pbgra32);
+                    sc.Render(printChartBackGroundRectangle);
+                    sc.Render(printChart);
+                    encoder.Frames.Add(BitmapFrame.Create(sc));
+                    using (Stream stm = File.Create(saveImage))
+                    {
+                        encoder.Save(stm);
+                    }
+                }
+            }
+
+            Syncfusion.Pdf.Graphics.PdfBitmap image = new Syncfusion.Pdf.Graphics.PdfBitmap(saveImage);
+            // At 480 DPI the 4750x3000 bitmap measures about 712 x 450 points, so starting at y=90
+            // it ends near y=540, just above the footer line at y=550.
+            page1Graphics.DrawImage(image, 0, 90);
+
+            Syncfusion.Pdf.Graphics.PdfFont copyrightfont = new Syncfusion.Pdf.Graphics.PdfStandardFont(Syncfusion.Pdf.Graphics.PdfFontFamily.TimesRoman, 10);
+            // Footer text sits at y=550, within the 562-point drawable height.
+            page1Graphics.DrawString("© Copyright " + DateTime.Now.Year.ToString() + " DALRANIX, LLC. All Rights Reserved.", copyrightfont, Syncfusion.Pdf.Graphics.PdfBrushes.Black, new System.Drawing.PointF(260, 550));
+            page1Graphics.DrawString(DateTime.Now.ToString(), copyrightfont, Syncfusion.Pdf.Graphics.PdfBrushes.Black, new System.Drawing.PointF(0, 550));
+            page1Graphics.DrawString("DALRANIX.com", copyrightfont, Syncfusion.Pdf.Graphics.PdfBrushes.Black, new System.Drawing.PointF(670, 550));
+
+            string tempFileName = System.IO.Path.GetTempFileName();
+            // The document is saved to disk and closed before the viewer opens the file, so the
+            // viewer does not read a document that is still being written.
+            doc.Save(tempFileName);
+            doc.Close(true);
+
+            PrintPreview pw = new PrintPreview();
+            String referencePath = AppDomain.CurrentDomain.BaseDirectory + "\\";
+            // The reference path points at the application folder, which is where the viewer looks
+            // for its rendering engine's supporting files.
+            pw.pdfviewer1.ReferencePath = referencePath;
+            pw.pdfviewer1.RenderingEngine = Syncfusion.Windows.PdfViewer.PdfRenderingEngine.Pdfium;
+            pw.pdfviewer1.Load(tempFileName);
+            // FitPage is set after Load so the zoom applies to the loaded page and the whole
+            // landscape summary is visible at once.
+            pw.pdfviewer1.ZoomMode = Syncfusion.Windows.PdfViewer.ZoomMode.FitPage;
+            pw.Show();
+        }
+
+        /// <summary>
+        /// Draws the summary table (the peak of each column of each run) on the page at y = 30;
+        /// the chart-and-summary print and the summary print share it.
+        /// </summary>
+        private void drawSummaryTable(PdfPage page)
+        {
             // Create Pdf grid with 8 columns
             PdfGrid grid = new PdfGrid();
             DataTable table = new DataTable();
@@ -173,90 +266,6 @@ namespace cyvoZa
             grid.ApplyBuiltinStyle(Syncfusion.Pdf.PdfGridBuiltinStyle.PlainTable5);
             // Draw grid
             grid.Draw(page, new PointF(0, 30));
-
-
-            // GetTempFileName creates an empty file up front; the JPEG encoder then overwrites it
-            // through File.Create.
-            string saveImage = System.IO.Path.GetTempFileName();
-            double actualWidth = chart.DesiredSize.Width;
-            double actualHeight = chart.DesiredSize.Height;
-            // The clone is sized explicitly so the snapshot does not depend on the on-screen
-            // chart's current size.
-            var targetWidth = 950;
-            var targetHeight = 600;
-
-            JpegBitmapEncoder encoder = new JpegBitmapEncoder();
-            var actualprintChart = chart.CloneSfChart() as SfChart;
-            if (actualprintChart != null)
-            {
-                actualprintChart.Width = targetWidth;
-                actualprintChart.Height = targetHeight;
-
-                // Measure and Arrange must run before rendering, because a clone outside any
-                // window has no layout and would render at zero size.
-                actualprintChart.Measure(new System.Windows.Size(double.PositiveInfinity, double.PositiveInfinity));
-                actualprintChart.Arrange(new Rect(0, 0, actualprintChart.DesiredSize.Width, actualprintChart.DesiredSize.Height));
-
-                // The clone is never placed in a window, so its series are drawn by invoking the
-                // chart's non-public RenderSeries through reflection; if that member is renamed or
-                // removed, GetMethod returns null and the Invoke call throws.
-                var RenderSeries = actualprintChart.GetType().GetMethod("RenderSeries", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod).Invoke(actualprintChart, new object[] { });
-
-                var printChart = actualprintChart as FrameworkElement;
-                if (printChart != null && encoder != null)
-                {
-                    var printChartBackGroundRectangle = new System.Windows.Shapes.Rectangle();
-                    printChartBackGroundRectangle.Width = actualprintChart.DesiredSize.Width;
-                    printChartBackGroundRectangle.Height = actualprintChart.DesiredSize.Height;
-                    printChartBackGroundRectangle.Fill = new SolidColorBrush(System.Windows.Media.Colors.White);
-                    // The white rectangle is rendered before the chart because JPEG has no alpha
-                    // channel and transparent Pbgra32 pixels would otherwise come out black.
-                    printChartBackGroundRectangle.Measure(new System.Windows.Size(actualprintChart.DesiredSize.Width, actualprintChart.DesiredSize.Height));
-                    printChartBackGroundRectangle.Arrange(new Rect(0, 0, actualprintChart.DesiredSize.Width, actualprintChart.DesiredSize.Height));
-
-                    // Pixel size and DPI are both multiplied by scale, so a 950x600 chart becomes
-                    // 4750x3000 pixels at 480 DPI: the physical size stays 9.9 x 6.25 inches while
-                    // the snapshot gets five times the detail.
-                    var sc = new RenderTargetBitmap((int)(actualprintChart.DesiredSize.Width) * scale, (int)(actualprintChart.DesiredSize.Height) * scale,
-                                                    96 * scale, 96 * scale, PixelFormats.Pbgra32);
-                    sc.Render(printChartBackGroundRectangle);
-                    sc.Render(printChart);
-                    encoder.Frames.Add(BitmapFrame.Create(sc));
-                    using (Stream stm = File.Create(saveImage))
-                    {
-                        encoder.Save(stm);
-                    }
-                }
-            }
-
-            Syncfusion.Pdf.Graphics.PdfBitmap image = new Syncfusion.Pdf.Graphics.PdfBitmap(saveImage);
-            // At 480 DPI the 4750x3000 bitmap measures about 712 x 450 points, so starting at y=90
-            // it ends near y=540, just above the footer line at y=550.
-            page1Graphics.DrawImage(image, 0, 90);
-
-            Syncfusion.Pdf.Graphics.PdfFont copyrightfont = new Syncfusion.Pdf.Graphics.PdfStandardFont(Syncfusion.Pdf.Graphics.PdfFontFamily.TimesRoman, 10);
-            // Footer text sits at y=550, within the 562-point drawable height.
-            page1Graphics.DrawString("© Copyright " + DateTime.Now.Year.ToString() + " DALRANIX, LLC. All Rights Reserved.", copyrightfont, Syncfusion.Pdf.Graphics.PdfBrushes.Black, new System.Drawing.PointF(260, 550));
-            page1Graphics.DrawString(DateTime.Now.ToString(), copyrightfont, Syncfusion.Pdf.Graphics.PdfBrushes.Black, new System.Drawing.PointF(0, 550));
-            page1Graphics.DrawString("DALRANIX.com", copyrightfont, Syncfusion.Pdf.Graphics.PdfBrushes.Black, new System.Drawing.PointF(670, 550));
-
-            string tempFileName = System.IO.Path.GetTempFileName();
-            // The document is saved to disk and closed before the viewer opens the file, so the
-            // viewer does not read a document that is still being written.
-            doc.Save(tempFileName);
-            doc.Close(true);
-
-            PrintPreview pw = new PrintPreview();
-            String referencePath = AppDomain.CurrentDomain.BaseDirectory + "\\";
-            // The reference path points at the application folder, which is where the viewer looks
-            // for its rendering engine's supporting files.
-            pw.pdfviewer1.ReferencePath = referencePath;
-            pw.pdfviewer1.RenderingEngine = Syncfusion.Windows.PdfViewer.PdfRenderingEngine.Pdfium;
-            pw.pdfviewer1.Load(tempFileName);
-            // FitPage is set after Load so the zoom applies to the loaded page and the whole
-            // landscape summary is visible at once.
-            pw.pdfviewer1.ZoomMode = Syncfusion.Windows.PdfViewer.ZoomMode.FitPage;
-            pw.Show();
         }
 
     }

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.ObjectModel;
-using System.Data;
 using System.Linq;
 using System.Windows;
 using cyvoZa.SfChartVMMV;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
-using Syncfusion.Pdf.Grid;
 
 namespace cyvoZa
 {
@@ -94,58 +92,6 @@ namespace cyvoZa
             pw.pdfviewer1.Load(tempFileName);
             pw.pdfviewer1.ZoomMode = Syncfusion.Windows.PdfViewer.ZoomMode.FitPage;
             pw.Show();
-        }
-
-        /// <summary>
-        /// Draws the summary table of cmdPrintChartSummary_Click at y = 30: headings by
-        /// _currentunits, one row per run with each column's peak.
-        /// </summary>
-        private void drawSummaryTable(PdfPage page)
-        {
-            string torqueUnit = _currentunits == 1 ? "N·mm" : _currentunits == 2 ? "lb·ft" : "oz·in";
-            string powerUnit = _currentunits == 1 ? "W" : "hp";
-            DataTable table = new DataTable();
-            foreach (string column in new[] { "Description", "RPM", "Torque (" + torqueUnit + ")", "Power In (" + powerUnit + ")",
-                                              "Power Out (" + powerUnit + ")", "Voltage (V)", "Current (A)", "Efficiency (%)" })
-                table.Columns.Add(column);
-
-            table.Rows.Add(summaryPrintRow(chartlegend1.Header, grdTest1?.ItemsSource));
-            table.Rows.Add(summaryPrintRow(chartlegend2.Header, grdTest2?.ItemsSource));
-            table.Rows.Add(summaryPrintRow(chartlegend3.Header, grdTest3?.ItemsSource));
-
-            PdfGrid grid = new PdfGrid();
-            grid.DataSource = table;
-            PdfGridRowStyle style = new PdfGridRowStyle();
-            style.Font = new PdfStandardFont(PdfFontFamily.TimesRoman, 8);
-            style.TextBrush = PdfBrushes.Black;
-            for (int i = 0; i < 3; i++)
-            {
-                grid.Rows[i].Height = 15;
-                grid.Rows[i].Style = style;
-            }
-
-            PdfStringFormat format = new PdfStringFormat();
-            format.Alignment = PdfTextAlignment.Left;
-            format.LineAlignment = PdfVerticalAlignment.Middle;
-            for (int i = 0; i < 8; i++)
-                grid.Columns[i].Format = format;
-
-            grid.ApplyBuiltinStyle(PdfGridBuiltinStyle.PlainTable5);
-            grid.Draw(page, new System.Drawing.PointF(0, 30));
-        }
-
-        // One printed summary row: the run's legend, then the peak of each column, rounded as
-        // cmdPrintChartSummary_Click rounds them.
-        private object[] summaryPrintRow(object header, object testRows)
-        {
-            return new object[] { header,
-                maxFunction(testRows, (x, y) => x.RPM > y.RPM, x => $"{Math.Round(x.RPM, 0)}@{Math.Round(x.Time, 2)}s"),
-                maxFunction(testRows, (x, y) => x.Torque > y.Torque, x => $"{Math.Round(x.Torque, 2)}@{Math.Round(x.RPM, 0)}rev/min"),
-                maxFunction(testRows, (x, y) => x.PowerIn > y.PowerIn, x => $"{Math.Round(x.PowerIn, 2)}@{Math.Round(x.RPM, 0)}rev/min"),
-                maxFunction(testRows, (x, y) => x.PowerOut > y.PowerOut, x => $"{Math.Round(x.PowerOut, 2)}@{Math.Round(x.RPM, 0)}rev/min"),
-                maxFunction(testRows, (x, y) => x.Voltage > y.Voltage, x => $"{Math.Round(x.Voltage, 2)}@{Math.Round(x.RPM, 0)}rev/min"),
-                maxFunction(testRows, (x, y) => x.Current > y.Current, x => $"{Math.Round(x.Current, 2)}@{Math.Round(x.RPM, 0)}rev/min"),
-                maxFunction(testRows, (x, y) => x.Efficiency > y.Efficiency, x => $"{Math.Round(x.Efficiency, 2)}@{Math.Round(x.RPM, 0)}rev/min") };
         }
 
         private void cmdSendTest1_Click(object sender, RoutedEventArgs e)
