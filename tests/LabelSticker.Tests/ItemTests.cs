@@ -26,7 +26,7 @@ namespace LabelSticker.Tests
         [InlineData(1, 1, null, "S1 M-100 Inrunner")]
         [InlineData(1, 0, "S2", "S2 M-100 Outrunner")]
         [InlineData(0, 1, "S3", "S3 M-200 Inrunner")]
-        [InlineData(1, 2, "S1", "")]
+        [InlineData(2, 1, "S1", "")]
         public void SearchFiltersByModelTypeAndSerial(int model, int type, string serial, string expected)
         {
             NewItem(1, 1, "S1").Additem();
@@ -44,6 +44,7 @@ namespace LabelSticker.Tests
         {
             var item = NewItem(1, 1, "S1");
 
+            Assert.Equal(new[] { (models[1], "M-100"), (models[2], "M-200") }, item.Models.Select(m => (m.ModelId, m.ModelDescription)));
             Assert.Equal("Item saved successfully", item.Additem());
             Assert.True(item.ItemId > 0);
             item.RPM = "1600";
