@@ -25,6 +25,15 @@ namespace cyvoZa
     {
         private void cmdPrintChartSummary_Click(object sender, RoutedEventArgs e)
         {
+            printSummary(true);
+        }
+
+        /// <summary>
+        /// Prints the summary table (peaks of each run) to a PDF, with the chart below it when
+        /// withChart is set, and shows it in the print preview.
+        /// </summary>
+        private void printSummary(bool withChart)
+        {
             // Multiplier for the chart snapshot's pixel count and DPI; raising it sharpens the
             // image without changing its printed size, but memory grows with its square.
             int scale = 5;
@@ -48,64 +57,67 @@ namespace cyvoZa
             drawSummaryTable(page);
 
 
-            // GetTempFileName creates an empty file up front; the JPEG encoder then overwrites it
-            // through File.Create.
-            string saveImage = System.IO.Path.GetTempFileName();
-            double actualWidth = chart.DesiredSize.Width;
-            double actualHeight = chart.DesiredSize.Height;
-            // The clone is sized explicitly so the snapshot does not depend on the on-screen
-            // chart's current size.
-            var targetWidth = 950;
-            var targetHeight = 600;
-
-            JpegBitmapEncoder encoder = new JpegBitmapEncoder();
-            var actualprintChart = chart.CloneSfChart() as SfChart;
-            if (actualprintChart != null)
+            if (withChart)
             {
-                actualprintChart.Width = targetWidth;
-                actualprintChart.Height = targetHeight;
+                // GetTempFileName creates an empty file up front; the JPEG encoder then overwrites it
+                // through File.Create.
+                string saveImage = System.IO.Path.GetTempFileName();
+                double actualWidth = chart.DesiredSize.Width;
+                double actualHeight = chart.DesiredSize.Height;
+                // The clone is sized explicitly so the snapshot does not depend on the on-screen
+                // chart's current size.
+                var targetWidth = 950;
+                var targetHeight = 600;
 
-                // Measure and Arrange must run before rendering, because a clone outside any
-                // window has no layout and would render at zero size.
-                actualprintChart.Measure(new System.Windows.Size(double.PositiveInfinity, double.PositiveInfinity));
-                actualprintChart.Arrange(new Rect(0, 0, actualprintChart.DesiredSize.Width, actualprintChart.DesiredSize.Height));
-
-                // The clone is never placed in a window, so its series are drawn by invoking the
-                // chart's non-public RenderSeries through reflection; if that member is renamed or
-                // removed, GetMethod returns null and the Invoke call throws.
-                var RenderSeries = actualprintChart.GetType().GetMethod("RenderSeries", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod).Invoke(actualprintChart, new object[] { });
-
-                var printChart = actualprintChart as FrameworkElement;
-                if (printChart != null && encoder != null)
+                JpegBitmapEncoder encoder = new JpegBitmapEncoder();
+                var actualprintChart = chart.CloneSfChart() as SfChart;
+                if (actualprintChart != null)
                 {
-                    var printChartBackGroundRectangle = new System.Windows.Shapes.Rectangle();
-                    printChartBackGroundRectangle.Width = actualprintChart.DesiredSize.Width;
-                    printChartBackGroundRectangle.Height = actualprintChart.DesiredSize.Height;
-                    printChartBackGroundRectangle.Fill = new SolidColorBrush(System.Windows.Media.Colors.White);
-                    // The white rectangle is rendered before the chart because JPEG has no alpha
-                    // channel and transparent Pbgra32 pixels would otherwise come out black.
-                    printChartBackGroundRectangle.Measure(new System.Windows.Size(actualprintChart.DesiredSize.Width, actualprintChart.DesiredSize.Height));
-                    printChartBackGroundRectangle.Arrange(new Rect(0, 0, actualprintChart.DesiredSize.Width, actualprintChart.DesiredSize.Height));
+                    actualprintChart.Width = targetWidth;
+                    actualprintChart.Height = targetHeight;
 
-                    // Pixel size and DPI are both multiplied by scale, so a 950x600 chart becomes
-                    // 4750x3000 pixels at 480 DPI: the physical size stays 9.9 x 6.25 inches while
-                    // the snapshot gets five times the detail.
-                    var sc = new RenderTargetBitmap((int)(actualprintChart.DesiredSize.Width) * scale, (int)(actualprintChart.DesiredSize.Height) * scale,
-                                                    96 * scale, 96 * scale, PixelFormats.Pbgra32);
-                    sc.Render(printChartBackGroundRectangle);
-                    sc.Render(printChart);
-                    encoder.Frames.Add(BitmapFrame.Create(sc));
-                    using (Stream stm = File.Create(saveImage))
+                    // Measure and Arrange must run before rendering, because a clone outside any
+                    // window has no layout and would render at zero size.
+                    actualprintChart.Measure(new System.Windows.Size(double.PositiveInfinity, double.PositiveInfinity));
+                    actualprintChart.Arrange(new Rect(0, 0, actualprintChart.DesiredSize.Width, actualprintChart.DesiredSize.Height));
+
+                    // The clone is never placed in a window, so its series are drawn by invoking the
+                    // chart's non-public RenderSeries through reflection; if that member is renamed or
+                    // removed, GetMethod returns null and the Invoke call throws.
+                    var RenderSeries = actualprintChart.GetType().GetMethod("RenderSeries", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod).Invoke(actualprintChart, new object[] { });
+
+                    var printChart = actualprintChart as FrameworkElement;
+                    if (printChart != null && encoder != null)
                     {
-                        encoder.Save(stm);
+                        var printChartBackGroundRectangle = new System.Windows.Shapes.Rectangle();
+                        printChartBackGroundRectangle.Width = actualprintChart.DesiredSize.Width;
+                        printChartBackGroundRectangle.Height = actualprintChart.DesiredSize.Height;
+                        printChartBackGroundRectangle.Fill = new SolidColorBrush(System.Windows.Media.Colors.White);
+                        // The white rectangle is rendered before the chart because JPEG has no alpha
+                        // channel and transparent Pbgra32 pixels would otherwise come out black.
+                        printChartBackGroundRectangle.Measure(new System.Windows.Size(actualprintChart.DesiredSize.Width, actualprintChart.DesiredSize.Height));
+                        printChartBackGroundRectangle.Arrange(new Rect(0, 0, actualprintChart.DesiredSize.Width, actualprintChart.DesiredSize.Height));
+
+                        // Pixel size and DPI are both multiplied by scale, so a 950x600 chart becomes
+                        // 4750x3000 pixels at 480 DPI: the physical size stays 9.9 x 6.25 inches while
+                        // the snapshot gets five times the detail.
+                        var sc = new RenderTargetBitmap((int)(actualprintChart.DesiredSize.Width) * scale, (int)(actualprintChart.DesiredSize.Height) * scale,
+                                                        96 * scale, 96 * scale, PixelFormats.Pbgra32);
+                        sc.Render(printChartBackGroundRectangle);
+                        sc.Render(printChart);
+                        encoder.Frames.Add(BitmapFrame.Create(sc));
+                        using (Stream stm = File.Create(saveImage))
+                        {
+                            encoder.Save(stm);
+                        }
                     }
                 }
-            }
 
-            Syncfusion.Pdf.Graphics.PdfBitmap image = new Syncfusion.Pdf.Graphics.PdfBitmap(saveImage);
-            // At 480 DPI the 4750x3000 bitmap measures about 712 x 450 points, so starting at y=90
-            // it ends near y=540, just above the footer line at y=550.
-            page1Graphics.DrawImage(image, 0, 90);
+                Syncfusion.Pdf.Graphics.PdfBitmap image = new Syncfusion.Pdf.Graphics.PdfBitmap(saveImage);
+                // At 480 DPI the 4750x3000 bitmap measures about 712 x 450 points, so starting at y=90
+                // it ends near y=540, just above the footer line at y=550.
+                page1Graphics.DrawImage(image, 0, 90);
+            }
 
             Syncfusion.Pdf.Graphics.PdfFont copyrightfont = new Syncfusion.Pdf.Graphics.PdfStandardFont(Syncfusion.Pdf.Graphics.PdfFontFamily.TimesRoman, 10);
             // Footer text sits at y=550, within the 562-point drawable height.

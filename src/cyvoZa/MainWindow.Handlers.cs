@@ -3,8 +3,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using cyvoZa.SfChartVMMV;
-using Syncfusion.Pdf;
-using Syncfusion.Pdf.Graphics;
 
 namespace cyvoZa
 {
@@ -57,41 +55,9 @@ namespace cyvoZa
             ProcessGaugesData("SETUP");
         }
 
-        /// <summary>
-        /// Prints the summary table (peaks of each run) to a PDF and shows it in the print
-        /// preview: the page of cmdPrintChartSummary_Click (MainWindow.9.xaml.cs) without the chart.
-        /// </summary>
         private void cmdPrintSummary_Click(object sender, RoutedEventArgs e)
         {
-            PdfDocument doc = new PdfDocument();
-            doc.PageSettings.Size = PdfPageSize.Letter;
-            doc.PageSettings.Orientation = PdfPageOrientation.Landscape;
-            doc.PageSettings.Margins.All = 25;
-            PdfPage page = doc.Pages.Add();
-            PdfGraphics page1Graphics = page.Graphics;
-
-            PdfFont titlefont = new PdfStandardFont(PdfFontFamily.TimesRoman, 16, PdfFontStyle.Bold);
-            page1Graphics.DrawString("SUMMARY TEST RESULTS (MAX)", titlefont, PdfBrushes.Black, new System.Drawing.PointF(0, 0));
-            PdfBitmap logo = new PdfBitmap(AppDomain.CurrentDomain.BaseDirectory + "\\Media\\dalraNix_color_black.png");
-            page1Graphics.DrawImage(logo, 630, 0, 110, 18);
-
-            drawSummaryTable(page);
-
-            PdfFont copyrightfont = new PdfStandardFont(PdfFontFamily.TimesRoman, 10);
-            page1Graphics.DrawString("© Copyright " + DateTime.Now.Year.ToString() + " DALRANIX, LLC. All Rights Reserved.", copyrightfont, PdfBrushes.Black, new System.Drawing.PointF(260, 550));
-            page1Graphics.DrawString(DateTime.Now.ToString(), copyrightfont, PdfBrushes.Black, new System.Drawing.PointF(0, 550));
-            page1Graphics.DrawString("DALRANIX.com", copyrightfont, PdfBrushes.Black, new System.Drawing.PointF(670, 550));
-
-            string tempFileName = System.IO.Path.GetTempFileName();
-            doc.Save(tempFileName);
-            doc.Close(true);
-
-            PrintPreview pw = new PrintPreview();
-            pw.pdfviewer1.ReferencePath = AppDomain.CurrentDomain.BaseDirectory + "\\";
-            pw.pdfviewer1.RenderingEngine = Syncfusion.Windows.PdfViewer.PdfRenderingEngine.Pdfium;
-            pw.pdfviewer1.Load(tempFileName);
-            pw.pdfviewer1.ZoomMode = Syncfusion.Windows.PdfViewer.ZoomMode.FitPage;
-            pw.Show();
+            printSummary(false);
         }
 
         private void cmdSendTest1_Click(object sender, RoutedEventArgs e)
