@@ -98,7 +98,14 @@ namespace cyvoZa
 
         private void cmdPrintLabel_Click(object sender, RoutedEventArgs e)
         {
-            PrintLabel();
+            try
+            {
+                PrintLabel();
+            }
+            catch (InvalidOperationException ex)
+            {
+                MessageBox.Show(ex.Message, "Print Labels", MessageBoxButton.OK, MessageBoxImage.Hand);
+            }
         }
 
         /// <summary>

@@ -79,7 +79,17 @@ namespace cyvoZa
         {
             // ManageSheet returns the sheet id for this session. txtSheetId is the only place that
             // id is kept, and Save and Print parse it back from there.
-            int xSheetId = vm.ManageSheet();
+            int xSheetId;
+            try
+            {
+                xSheetId = vm.ManageSheet();
+            }
+            catch (InvalidOperationException ex)
+            {
+                MessageBox.Show(ex.Message, "Label Sheet", MessageBoxButton.OK, MessageBoxImage.Hand);
+                Close();
+                return;
+            }
             txtSheetId.Text = xSheetId.ToString();
             // Loads the stored slot values for this sheet into vm. In view-only mode this is the
             // only load, so the window shows the sheet as stored.

@@ -1255,12 +1255,15 @@ namespace LabelSticker.ViewModels
             if(ret=="")
             {
                 //insert new sheet
+                double id = 0;
                 try
                 {
                     strsql = "Insert into Sheet(isCompleted) values(0)";
                     // This insert must run before the slot inserts, because every SheetLabel row
                     // stores the id it returns as its SheetId.
-                    double id = db.getIdentityAfterInsert(strsql);
+                    id = db.getIdentityAfterInsert(strsql);
+                    // DbClass reports a failed statement by returning 0 or false, not by throwing.
+                    if (id == 0) throw new InvalidOperationException("The new label sheet could not be saved.");
                     //create all labels for this sheet in SheetLabel table
                     for (int r = 0; r < 11; r++)
                     {
@@ -1273,7 +1276,7 @@ namespace LabelSticker.ViewModels
                             strsql = "Insert into SheetLabel(BoxLabel,BoxModel,BoxDesc,BoxPn,isPrinted,SheetId) values('" +  Number2String(r + 1, true)+ (c + 1).ToString() + "','','','',0," + id + ") ";
                             // Each slot is a separate statement, so this loop issues 77 inserts
                             // per new sheet.
-                            db.execSQL(strsql);
+                            if (!db.execSQL(strsql)) throw new InvalidOperationException("The stickers of the new label sheet could not be saved.");
                         }
                     }
                     // The identity comes back as a double. Converting it to text and back with
@@ -1284,11 +1287,14 @@ namespace LabelSticker.ViewModels
                 }
                 catch (Exception)
                 {
-                    // Any failure in the sheet insert or the slot loop returns 0 instead of an id.
-                    // Slot rows inserted before the failure stay in the table. A sheet row that
-                    // was inserted stays open with isCompleted=0, so the next call returns that
-                    // sheet even if it has fewer than 77 slots.
-                    return 0;
+                    // Any failure in the sheet insert or the slot loop removes the slot rows and
+                    // the sheet row inserted so far, and the error is passed on to the caller.
+                    if (id != 0)
+                    {
+                        db.execSQL("Delete from SheetLabel where SheetId=?", id);
+                        db.execSQL("Delete from Sheet where SheetId=?", id);
+                    }
+                    throw;
                 }
             }
             else
