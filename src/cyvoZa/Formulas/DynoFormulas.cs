@@ -56,7 +56,7 @@ namespace cyvoZa.Formulas
 
         public float Kv(float voltage, float angularspeed, int decimals)
         {
-            float kv = voltage * angularspeed;
+            float kv = angularspeed / voltage;
             return (float)(Math.Round(kv, decimals));
 
         }
