@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -352,7 +353,7 @@ namespace cyvoZa
                         // seconds.
                         if (first_time == 0)
                         {
-                            first_time = float.Parse(ddata[14]);
+                            first_time = float.Parse(ddata[14], CultureInfo.InvariantCulture);
 
                             _time = 0;
 
@@ -365,7 +366,7 @@ namespace cyvoZa
                         {
                             // Time is seconds since the first logged line, e.g. a field 14 of
                             // 3,500,000 with first_time 1,000,000 gives 2.5 s.
-                            _time = (float.Parse(ddata[14]) - first_time) / 1000000;
+                            _time = (float.Parse(ddata[14], CultureInfo.InvariantCulture) - first_time) / 1000000;
 
                             // A negative time means field 14 fell below the origin, so the origin
                             // restarts at the current value. Time then continues from the previous
@@ -373,44 +374,44 @@ namespace cyvoZa
                             // time rising.
                             if (_time < 0)
                             {
-                                first_time = float.Parse(ddata[14]);
-                                float engineeringUnits = float.Parse(ddata[17]);
+                                first_time = float.Parse(ddata[14], CultureInfo.InvariantCulture);
+                                float engineeringUnits = float.Parse(ddata[17], CultureInfo.InvariantCulture);
                                 _time = _oldTime + (engineeringUnits / 1000000);
                             }
                             else if (_time < _oldTime)
                             {
-                                float secondsElapsed = (float.Parse(ddata[14]) - _oldNewline14) / 1000000;
+                                float secondsElapsed = (float.Parse(ddata[14], CultureInfo.InvariantCulture) - _oldNewline14) / 1000000;
                                 _time = _oldTime + secondsElapsed;
                             }
 
                             speedFactor = 0.014891184;
                         }   
 
-                        float rpm = float.Parse(ddata[0]); //_rpm
+                        float rpm = float.Parse(ddata[0], CultureInfo.InvariantCulture); //_rpm
                         float torque;
                         float power;
-                        float voltage = float.Parse(ddata[3]);
-                        float current = float.Parse(ddata[4]);
-                        float dynotemp1 = float.Parse(ddata[5]);
-                        float dynotemp2 = float.Parse(ddata[6]);
-                        float dynotemp3 = float.Parse(ddata[22]);
-                        float dynotemp4 = float.Parse(ddata[23]);
-                        float perinoutRatio = float.Parse(ddata[24]);
-                        float perinput = float.Parse(ddata[7]);
+                        float voltage = float.Parse(ddata[3], CultureInfo.InvariantCulture);
+                        float current = float.Parse(ddata[4], CultureInfo.InvariantCulture);
+                        float dynotemp1 = float.Parse(ddata[5], CultureInfo.InvariantCulture);
+                        float dynotemp2 = float.Parse(ddata[6], CultureInfo.InvariantCulture);
+                        float dynotemp3 = float.Parse(ddata[22], CultureInfo.InvariantCulture);
+                        float dynotemp4 = float.Parse(ddata[23], CultureInfo.InvariantCulture);
+                        float perinoutRatio = float.Parse(ddata[24], CultureInfo.InvariantCulture);
+                        float perinput = float.Parse(ddata[7], CultureInfo.InvariantCulture);
 
-                        float defaultunits = float.Parse(ddata[8]);
-                        float _typeDyno = float.Parse(ddata[9]);
-                        float kv = float.Parse(ddata[10]);
+                        float defaultunits = float.Parse(ddata[8], CultureInfo.InvariantCulture);
+                        float _typeDyno = float.Parse(ddata[9], CultureInfo.InvariantCulture);
+                        float kv = float.Parse(ddata[10], CultureInfo.InvariantCulture);
                         float _linearSpeed;
                         float _efic;
-                        float _mAh = float.Parse(ddata[13]);
-                        float _field15 = float.Parse(ddata[15]);
-                        float _inertia = float.Parse(ddata[16]);
-                        float _field17 = float.Parse(ddata[17]);
-                        float _pulseCounts = float.Parse(ddata[18]);
-                        float _tranratio = float.Parse(ddata[19]);
-                        float _flyWheelMarker = float.Parse(ddata[20]);
-                        float _field21 = float.Parse(ddata[21]);
+                        float _mAh = float.Parse(ddata[13], CultureInfo.InvariantCulture);
+                        float _field15 = float.Parse(ddata[15], CultureInfo.InvariantCulture);
+                        float _inertia = float.Parse(ddata[16], CultureInfo.InvariantCulture);
+                        float _field17 = float.Parse(ddata[17], CultureInfo.InvariantCulture);
+                        float _pulseCounts = float.Parse(ddata[18], CultureInfo.InvariantCulture);
+                        float _tranratio = float.Parse(ddata[19], CultureInfo.InvariantCulture);
+                        float _flyWheelMarker = float.Parse(ddata[20], CultureInfo.InvariantCulture);
+                        float _field21 = float.Parse(ddata[21], CultureInfo.InvariantCulture);
                         float _neutRpm = 0;
                         float _neutkv = 0;
 
@@ -426,7 +427,7 @@ namespace cyvoZa
                         // torque, power and efficiency fields are used.
                         if (chkApplyCalibration.IsChecked == true)
                         {
-                            power = (float)Math.Abs(powerloss(rpm)) + float.Parse(ddata[2]);
+                            power = (float)Math.Abs(powerloss(rpm)) + float.Parse(ddata[2], CultureInfo.InvariantCulture);
                             // Torque = power*1000 / angular speed in rad/s, where 6.2832*rpm/60
                             // converts rpm to rad/s. For example, 0.1 at 3000 rpm (314.16 rad/s)
                             // gives about 0.318. Zero or negative rpm gives 0 so the division is
@@ -447,11 +448,11 @@ namespace cyvoZa
                         else
                         {
 
-                            torque = float.Parse(ddata[1]); //(1) Torque
-                            power = float.Parse(ddata[2]); //(2) Power Output
+                            torque = float.Parse(ddata[1], CultureInfo.InvariantCulture); //(1) Torque
+                            power = float.Parse(ddata[2], CultureInfo.InvariantCulture); //(2) Power Output
                             if (perinput > 0)
                             {
-                                _efic = float.Parse(ddata[12]); //(12) Efficiency
+                                _efic = float.Parse(ddata[12], CultureInfo.InvariantCulture); //(12) Efficiency
                             }
                             else
                             {
@@ -481,7 +482,7 @@ namespace cyvoZa
                             _thirdGearRpm = rpm * _TrannyRatio2;
                             _thirdGearkv = kv * _TrannyRatio2;
 
-                            _linearSpeed = float.Parse(ddata[11]);
+                            _linearSpeed = float.Parse(ddata[11], CultureInfo.InvariantCulture);
                             // When the tyre sits on the flywheel, the board's linear speed is
                             // replaced by rpm times a factor times the tyre radius (diameter/2).
                             // The factor is fixed when units is 1 and speedFactor otherwise.
@@ -622,7 +623,7 @@ namespace cyvoZa
                     // These run for every parsed line, logged or not, so the backward-time checks
                     // always compare against the line just before.
                     _oldTime = _time;
-                    _oldNewline14 = float.Parse(ddata[14]);
+                    _oldNewline14 = float.Parse(ddata[14], CultureInfo.InvariantCulture);
                 }
                 catch
                 {
