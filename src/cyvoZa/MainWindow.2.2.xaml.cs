@@ -259,8 +259,8 @@ namespace cyvoZa
         /// columns 3 to 5; row 1 is the column header; each later row is either a "Test Run #n"
         /// marker or 25 numeric columns. The marker selects the grid that receives the numeric rows
         /// that follow it. Any exception (short row, bad number, unreadable file) ends the load
-        /// silently. Rows added before the error stay in the grids, and the chart and summary
-        /// refresh is skipped.
+        /// with a message. Rows added before the error stay in the grids, and the chart and summary
+        /// are refreshed to show them.
         /// </summary>
         private void openDynoTest(string path, string fileName)
         {
@@ -457,14 +457,17 @@ namespace cyvoZa
                 }
 
                 // Runs only after the whole file is read without error; the catch below resets
-                // only the cursor.
+                // the cursor, reports the error and refreshes the chart and summary.
                 typeChartRefresh();
                 SummaryOnDatagrid();
                 this.Cursor = System.Windows.Input.Cursors.Arrow;
             }
-            catch
+            catch (Exception ex)
             {
                 this.Cursor = System.Windows.Input.Cursors.Arrow;
+                MessageBox.Show("The test file could not be fully read: " + ex.Message, "Open Test File", MessageBoxButton.OK, MessageBoxImage.Error);
+                typeChartRefresh();
+                SummaryOnDatagrid();
             }
         }
 
@@ -902,9 +905,12 @@ namespace cyvoZa
                 SummaryOnDatagrid();
                 this.Cursor = System.Windows.Input.Cursors.Arrow;
             }
-            catch
+            catch (Exception ex)
             {
                 this.Cursor = System.Windows.Input.Cursors.Arrow;
+                MessageBox.Show("The run file could not be fully imported: " + ex.Message, "Import Run File", MessageBoxButton.OK, MessageBoxImage.Error);
+                typeChartRefresh();
+                SummaryOnDatagrid();
             }
         }
 
