@@ -7,6 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.IO;
+using System.Globalization;
 using System.Collections.ObjectModel;
 using TeensySharp;
 
@@ -222,31 +223,31 @@ namespace cyvoZa
                                     
                                     // Columns 0 to 20 follow the orderBy list used in cmdSave.
                                     // Column 21 (Dummy) is not read, and the model gets Dummy = 0
-                                    // instead. float.Parse uses the current culture, just as
-                                    // ToString does when the file is written. A blank line or any
+                                    // instead. float.Parse uses the invariant culture, just as
+                                    // ToCsv does when the file is written. A blank line or any
                                     // non-numeric cell throws here, which stops the read. Rows
                                     // already added stay in the grids.
-                                    arg_angular_speed = float.Parse(CSVRead[0]);
-                                    arg_RPMV = float.Parse(CSVRead[1]);
-                                    arg_Linear_speed = float.Parse(CSVRead[2]);
-                                    arg_Mechanical_Torque = float.Parse(CSVRead[3]);
-                                    arg_Electrical_Power = float.Parse(CSVRead[4]);
-                                    arg_Mechanical_Power = float.Parse(CSVRead[5]);
-                                    arg_Voltage = float.Parse(CSVRead[6]);
-                                    arg_Current = float.Parse(CSVRead[7]);
-                                    arg_mAh = float.Parse(CSVRead[8]);
-                                    arg_Temp1 = float.Parse(CSVRead[9]);
-                                    arg_Temp2 = float.Parse(CSVRead[10]);
-                                    arg_Temp3 = float.Parse(CSVRead[11]);
-                                    arg_Temp4 = float.Parse(CSVRead[12]);
-                                    arg_Units = float.Parse(CSVRead[13]);
-                                    arg_TypeofDyno = float.Parse(CSVRead[14]);
-                                    arg_Efficiency = float.Parse(CSVRead[15]);
-                                    arg_Time = float.Parse(CSVRead[16]);
-                                    arg_EffectiveInertia = float.Parse(CSVRead[17]);
-                                    arg_PulseCount = float.Parse(CSVRead[18]);
-                                    arg_TrannyRatio = float.Parse(CSVRead[19]);
-                                    arg_PulseRev = float.Parse(CSVRead[20]);
+                                    arg_angular_speed = float.Parse(CSVRead[0], CultureInfo.InvariantCulture);
+                                    arg_RPMV = float.Parse(CSVRead[1], CultureInfo.InvariantCulture);
+                                    arg_Linear_speed = float.Parse(CSVRead[2], CultureInfo.InvariantCulture);
+                                    arg_Mechanical_Torque = float.Parse(CSVRead[3], CultureInfo.InvariantCulture);
+                                    arg_Electrical_Power = float.Parse(CSVRead[4], CultureInfo.InvariantCulture);
+                                    arg_Mechanical_Power = float.Parse(CSVRead[5], CultureInfo.InvariantCulture);
+                                    arg_Voltage = float.Parse(CSVRead[6], CultureInfo.InvariantCulture);
+                                    arg_Current = float.Parse(CSVRead[7], CultureInfo.InvariantCulture);
+                                    arg_mAh = float.Parse(CSVRead[8], CultureInfo.InvariantCulture);
+                                    arg_Temp1 = float.Parse(CSVRead[9], CultureInfo.InvariantCulture);
+                                    arg_Temp2 = float.Parse(CSVRead[10], CultureInfo.InvariantCulture);
+                                    arg_Temp3 = float.Parse(CSVRead[11], CultureInfo.InvariantCulture);
+                                    arg_Temp4 = float.Parse(CSVRead[12], CultureInfo.InvariantCulture);
+                                    arg_Units = float.Parse(CSVRead[13], CultureInfo.InvariantCulture);
+                                    arg_TypeofDyno = float.Parse(CSVRead[14], CultureInfo.InvariantCulture);
+                                    arg_Efficiency = float.Parse(CSVRead[15], CultureInfo.InvariantCulture);
+                                    arg_Time = float.Parse(CSVRead[16], CultureInfo.InvariantCulture);
+                                    arg_EffectiveInertia = float.Parse(CSVRead[17], CultureInfo.InvariantCulture);
+                                    arg_PulseCount = float.Parse(CSVRead[18], CultureInfo.InvariantCulture);
+                                    arg_TrannyRatio = float.Parse(CSVRead[19], CultureInfo.InvariantCulture);
+                                    arg_PulseRev = float.Parse(CSVRead[20], CultureInfo.InvariantCulture);
 
 
                                     switch (test_num)
@@ -778,9 +779,9 @@ namespace cyvoZa
                 } else
                 {
                     // Properties are looked up on the runtime type of each item. A name with no
-                    // matching public property gives an empty cell. A matching property that holds
-                    // null throws when ToString is called on it.
-                    var value = string.Join(",", orderBy.Select(x => obj.GetType().GetProperty(x)?.GetValue(obj).ToString()));
+                    // matching public property gives an empty cell, as does a matching property that
+                    // holds null. Values are written in the invariant culture.
+                    var value = string.Join(",", orderBy.Select(x => Convert.ToString(obj.GetType().GetProperty(x)?.GetValue(obj), CultureInfo.InvariantCulture)));
                     yield return value;
                 }
             }
