@@ -455,7 +455,13 @@ namespace cyvoZa
                         timeCount -= Convert.ToDouble(provider.GetValue(rowData, "SeqTime"));
                         sequenceThrottleTimer.Reset();
                         sequenceThrottleTimer.Start();
-                    }   
+                    }
+                    else
+                    {
+                        // A single-row sequence steps past its only row; go back to it so the
+                        // last-row handling below restarts the pass.
+                        cycle = 0;
+                    }
                                         
                     // When the new row is the last record, its SeqTime decides what happens at the
                     // end: STOP ends the run, LOOP restarts it with fresh logging, and a number
