@@ -674,10 +674,12 @@ namespace cyvoZa
                 inputWriter.WriteLine(cmdArg);
                 inputWriter.Close();
 
-                // Standard output is read to the end before standard error, and both are joined
-                // into the one text shown to the user. The output also includes cmd's own echo.
+                // Standard error is read in the background while standard output is read to the
+                // end, and both are joined into the one text shown to the user. The output also
+                // includes cmd's own echo.
+                var errorTask = errorReader.ReadToEndAsync();
                 finishString = outputReader.ReadToEnd();
-                finishString += errorReader.ReadToEnd();
+                finishString += errorTask.Result;
             }
             catch (Exception ex)
             {
@@ -1003,10 +1005,10 @@ namespace cyvoZa
 
 
             // The buttons show as connected before the board is actually opened. btnStop.IsEnabled
-            // is what lets the slider send targets.
+            // is what lets the slider send targets, so it waits for TryToReconnect to open the board.
             cmdConnThrottle.Visibility = Visibility.Collapsed;
             cmdDiscThrottle.Visibility = Visibility.Visible;
-            btnStop.IsEnabled = true;
+            btnStop.IsEnabled = usc != null;
         }
 
         private void cmdDiscThrottle_Click(object sender, RoutedEventArgs e)
