@@ -953,7 +953,20 @@ namespace cyvoZa
             }
         }
         private void cmdCancelTHSettings_Click(object sender, RoutedEventArgs e) {
-            LoadThrottleSettings();
+            // The sliders are reset with btnStop disabled so their handlers send nothing, and the
+            // board is then returned to the saved neutral target.
+            bool connected = btnStop.IsEnabled;
+            btnStop.IsEnabled = false;
+            try {
+                LoadThrottleSettings();
+            }
+            finally {
+                btnStop.IsEnabled = connected;
+            }
+            if (connected && usc != null) {
+                float neutral = float.Parse(Properties.Settings.Default["PololuNeutral"].ToString());
+                usc.setTarget(0, Convert.ToUInt16(PWMtoPololu(neutral)));
+            }
             tabThCalibration.IsSelected = false;
             tabTh.IsEnabled = true;
             tabTh.IsSelected = true;
