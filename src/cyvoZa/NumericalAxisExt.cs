@@ -22,7 +22,7 @@ namespace cyvoZa
                 PropertyInfo pi = typeof(ChartAxis).GetProperty("TickPositions", BindingFlags.NonPublic | BindingFlags.Instance);
                 double start = VisibleRange.Start;
                 val = VisibleRange.Start - (VisibleRange.Start % difference);
-                while (start <= VisibleRange.End)
+                while (start <= VisibleRange.End && difference > 0)
                 {
                     // Ranges ending at or below 1 keep six decimals so small values stay distinct;
                     // others keep two.
