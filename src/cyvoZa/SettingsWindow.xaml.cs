@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Reflection;
@@ -484,11 +485,10 @@ namespace cyvoZa
             // The board receives the commands one after another, with no acknowledgement read
             // back.
             System.Threading.Thread.Sleep(1000);
-            // The value is rounded to two decimals, so 1.237 is sent as 1.24. It is parsed and
-            // formatted with the current culture, so a comma decimal separator would also appear
-            // in the command text.
-            var mv_analog = Math.Round(double.Parse(txtMV_to_Analog.Text), 2);
-            serialPort.WriteLine("<mv_analog_offset,30," + mv_analog + ">");
+            // The value is rounded to two decimals, so 1.237 is sent as 1.24. The board sends and
+            // reads it with a decimal point, whatever the PC's regional settings.
+            var mv_analog = Math.Round(double.Parse(txtMV_to_Analog.Text, CultureInfo.InvariantCulture), 2);
+            serialPort.WriteLine("<mv_analog_offset,30," + mv_analog.ToString(CultureInfo.InvariantCulture) + ">");
             progressbar.Value = 80;
             System.Threading.Thread.Sleep(1000);
             serialPort.WriteLine("<frequency,8," + (cmbFrequency.SelectedIndex + 1).ToString() + ">");
@@ -539,6 +539,13 @@ namespace cyvoZa
                 cmbFrequency.Focus();
                 return;
             }
+            double mvValue;
+            if (!double.TryParse(txtMV_to_Analog.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out mvValue))
+            {
+                MessageBox.Show("Please enter a valid mV to Analog value.", "Save", MessageBoxButton.OK, MessageBoxImage.Hand);
+                txtMV_to_Analog.Focus();
+                return;
+            }
             stsStatus.Content = "Saving";
             progressbar.Value = 50;
             progressbar.Visibility = Visibility.Visible;
@@ -571,8 +578,8 @@ namespace cyvoZa
             serialPort.WriteLine("<voltage_offset,7," + (cmbVoltAdjustment.SelectedIndex + 1).ToString() + ">");
             progressbar.Value = 80;
             System.Threading.Thread.Sleep(1000);
-            var mv_analog = Math.Round(double.Parse(txtMV_to_Analog.Text), 2);
-            serialPort.WriteLine("<mv_analog_offset,30," + mv_analog + ">");
+            var mv_analog = Math.Round(mvValue, 2);
+            serialPort.WriteLine("<mv_analog_offset,30," + mv_analog.ToString(CultureInfo.InvariantCulture) + ">");
             progressbar.Value = 80;
             System.Threading.Thread.Sleep(1000);
             serialPort.WriteLine("<frequency,8," + (cmbFrequency.SelectedIndex + 1).ToString() + ">");
@@ -602,6 +609,7 @@ namespace cyvoZa
         }
         private void cmdUpdateFirmware_Click(object sender, RoutedEventArgs e)
         {
+            if (backgroundWorker.IsBusy) return;
             var ofd = new OpenFileDialog();
             ofd.Title = "Update Firmware";
             ofd.Filter = "DALRANIX Firmware|*.pro";
@@ -645,8 +653,7 @@ namespace cyvoZa
                     serialPort.Close();
                     progressbar.Value = 90;
                     progressbar.Visibility = Visibility.Visible;
-                    // Flashing runs on a worker thread so the UI stays responsive. RunWorkerAsync
-                    // throws if a previous update is still running.
+                    // Flashing runs on a worker thread so the UI stays responsive.
                     backgroundWorker.RunWorkerAsync(linex2); //this calls background backgroundWorker Do Work event
                 }
             }
@@ -679,10 +686,11 @@ namespace cyvoZa
                 stdin.AutoFlush = true;
                 stdin.WriteLine(argument);
                 stdin.Close();
-                // Stdout is read to the end before stderr. A programmer that fills the stderr pipe
-                // first could block both processes.
+                // Stderr is read in the background while stdout is read to the end, so neither
+                // pipe can fill up and block the programmer.
+                var errorTask = stderr.ReadToEndAsync();
                 output = stdout.ReadToEnd();
-                output = output + stderr.ReadToEnd();                                      // Read the Output
+                output = output + errorTask.Result;                                      // Read the Output
             }
             catch (Exception exception)
             {
