@@ -12,6 +12,7 @@ namespace cyvoZa
     using System.Windows.Media;
     using System.Windows.Shapes;
     using System.Diagnostics;
+    using System.Globalization;
     using Syncfusion.Pdf;
     using Syncfusion.Pdf.Graphics;
     using Syncfusion.XlsIO;
@@ -119,7 +120,7 @@ namespace cyvoZa
                     lblfirmwareupdate.Visibility = Visibility.Hidden;
                     lblfirmwareupdate.Content = "";
                 }
-                else if (float.Parse(data[15]) < minFirmwareVersion)
+                else if (float.Parse(data[15], CultureInfo.InvariantCulture) < minFirmwareVersion)
                 {
                     // Any frame that is not a command word reaches here. Field 15 is read as the
                     // firmware version, and a version below minFirmwareVersion stops all gauge
@@ -146,7 +147,7 @@ namespace cyvoZa
                     try
                     {
                         // Data[0] recieved needs to be rounded off
-                        float roundtest = float.Parse(data[0].ToString());
+                        float roundtest = float.Parse(data[0].ToString(), CultureInfo.InvariantCulture);
                         // Field 0 is rounded to a whole number before anything reads it. For
                         // example "123.6" becomes "124". Math.Round rounds midpoints to even, so
                         // "2.5" becomes "2". The ratio gauges and the data[11] formula below use
@@ -181,16 +182,16 @@ namespace cyvoZa
                             // data[11] is overwritten here, before any gauge reads it, so a gauge
                             // mapped to field 11 shows this computed value. The formula depends on
                             // the dyno type in field 9.
-                            if (float.Parse(data[9]) == 1) //motor Dyno
+                            if (float.Parse(data[9], CultureInfo.InvariantCulture) == 1) //motor Dyno
                             {
                                 // For example, with data[0] = 100 and a tire diameter of 20: 100 *
                                 // 0.00037322208 * 20 / 2 = 0.37322208. The other branch gives 100
                                 // * 0.014891184 * 20 / 2 = 14.891184.
-                                data[11] = ((float.Parse(data[0]) * 0.00037322208000000004 * _tirediameter) / 2).ToString();
+                                data[11] = ((float.Parse(data[0], CultureInfo.InvariantCulture) * 0.00037322208000000004 * _tirediameter) / 2).ToString(CultureInfo.InvariantCulture);
                             }
                             else
                             {
-                                data[11] = ((float.Parse(data[0]) * 0.014891184 * _tirediameter) / 2).ToString();
+                                data[11] = ((float.Parse(data[0], CultureInfo.InvariantCulture) * 0.014891184 * _tirediameter) / 2).ToString(CultureInfo.InvariantCulture);
                             }
                         }
 
@@ -201,7 +202,7 @@ namespace cyvoZa
                         // previous text.
                         if (label1 >= 26)  //label 1 pot, pulley, tranny, or center gauge
                         {
-                            if (float.Parse(data[9]) == 1) //motor Dyno
+                            if (float.Parse(data[9], CultureInfo.InvariantCulture) == 1) //motor Dyno
                             {
                                 lbl1.Content = "0.00";
                             }
@@ -210,20 +211,20 @@ namespace cyvoZa
 
                                 if (label1 == 26) //1st Tranny
                                 {
-                                    lbl1.Content = (float.Parse(data[0]) * _TrannyRatio1).ToString();
+                                    lbl1.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
                                 else if (label1 == 27) //1st Pulley
                                 {
-                                    lbl1.Content = (float.Parse(data[10]) * _TrannyRatio1).ToString();
+                                    lbl1.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
 
                                 if (label1 == 28) //2nd Tranny
                                 {
-                                    lbl1.Content = (float.Parse(data[0]) * _TrannyRatio2).ToString();
+                                    lbl1.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                                 else if (label1 == 29) //2nd Pulley
                                 {
-                                    lbl1.Content = (float.Parse(data[10]) * _TrannyRatio2).ToString();
+                                    lbl1.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                             }
                         }
@@ -243,7 +244,7 @@ namespace cyvoZa
                         // Labels 2 to 8 follow the same rules as label 1.
                         if (label2 >= 26)  //label 2 pot, pulley, tranny, or center gauge
                         {
-                            if (float.Parse(data[9]) == 1) //motor Dyno
+                            if (float.Parse(data[9], CultureInfo.InvariantCulture) == 1) //motor Dyno
                             {
                                 lbl2.Content = "0.00";
                             }
@@ -251,20 +252,20 @@ namespace cyvoZa
                             {
                                 if (label2 == 26)
                                 {
-                                    lbl2.Content = (float.Parse(data[0]) * _TrannyRatio1).ToString();
+                                    lbl2.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
                                 else if (label2 == 27)
                                 {
-                                    lbl2.Content = (float.Parse(data[10]) * _TrannyRatio1).ToString();
+                                    lbl2.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
 
                                 if (label2 == 28) //2nd Tranny
                                 {
-                                    lbl2.Content = (float.Parse(data[0]) * _TrannyRatio2).ToString();
+                                    lbl2.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                                 else if (label2 == 29) //2nd Pulley
                                 {
-                                    lbl2.Content = (float.Parse(data[10]) * _TrannyRatio2).ToString();
+                                    lbl2.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                             }
                         }
@@ -276,7 +277,7 @@ namespace cyvoZa
 
                         if (label3 >= 26)  //label 3 pot, pulley, tranny, or center gauge
                         {
-                            if (float.Parse(data[9]) == 1) //motor Dyno
+                            if (float.Parse(data[9], CultureInfo.InvariantCulture) == 1) //motor Dyno
                             {
                                 lbl3.Content = "0.00";
                             }
@@ -284,20 +285,20 @@ namespace cyvoZa
                             {
                                 if (label3 == 26)
                                 {
-                                    lbl3.Content = (float.Parse(data[0]) * _TrannyRatio1).ToString();
+                                    lbl3.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
                                 else if (label3 == 27)
                                 {
-                                    lbl3.Content = (float.Parse(data[10]) * _TrannyRatio1).ToString();
+                                    lbl3.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
 
                                 if (label3 == 28) //2nd Tranny
                                 {
-                                    lbl3.Content = (float.Parse(data[0]) * _TrannyRatio2).ToString();
+                                    lbl3.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                                 else if (label3 == 29) //2nd Pulley
                                 {
-                                    lbl3.Content = (float.Parse(data[10]) * _TrannyRatio2).ToString();
+                                    lbl3.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                             }
                         }
@@ -310,7 +311,7 @@ namespace cyvoZa
 
                         if (label4 >= 26)  //label 4 pot, pulley, tranny, or center gauge
                         {
-                            if (float.Parse(data[9]) == 1) //motor Dyno
+                            if (float.Parse(data[9], CultureInfo.InvariantCulture) == 1) //motor Dyno
                             {
                                 lbl4.Content = "0.00";
                             }
@@ -318,20 +319,20 @@ namespace cyvoZa
                             {
                                 if (label4 == 26)
                                 {
-                                    lbl4.Content = (float.Parse(data[0]) * _TrannyRatio1).ToString();
+                                    lbl4.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
                                 else if (label4 == 27)
                                 {
-                                    lbl4.Content = (float.Parse(data[10]) * _TrannyRatio1).ToString();
+                                    lbl4.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
 
                                 if (label4 == 28) //2nd Tranny
                                 {
-                                    lbl4.Content = (float.Parse(data[0]) * _TrannyRatio2).ToString();
+                                    lbl4.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                                 else if (label4 == 29) //2nd Pulley
                                 {
-                                    lbl4.Content = (float.Parse(data[10]) * _TrannyRatio2).ToString();
+                                    lbl4.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                             }
                         }
@@ -344,7 +345,7 @@ namespace cyvoZa
 
                         if (label5 >= 26)  //label 5 pot, pulley, tranny, or center gauge
                         {
-                            if (float.Parse(data[9]) == 1) //motor Dyno
+                            if (float.Parse(data[9], CultureInfo.InvariantCulture) == 1) //motor Dyno
                             {
                                 lbl5.Content = "0.00";
                             }
@@ -352,20 +353,20 @@ namespace cyvoZa
                             {
                                 if (label5 == 26)
                                 {
-                                    lbl5.Content = (float.Parse(data[0]) * _TrannyRatio1).ToString();
+                                    lbl5.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
                                 else if (label5 == 27)
                                 {
-                                    lbl5.Content = (float.Parse(data[10]) * _TrannyRatio1).ToString();
+                                    lbl5.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
 
                                 if (label5 == 28) //2nd Tranny
                                 {
-                                    lbl5.Content = (float.Parse(data[0]) * _TrannyRatio2).ToString();
+                                    lbl5.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                                 else if (label5 == 29) //2nd Pulley
                                 {
-                                    lbl5.Content = (float.Parse(data[10]) * _TrannyRatio2).ToString();
+                                    lbl5.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                             }
                         }
@@ -378,7 +379,7 @@ namespace cyvoZa
 
                         if (label6 >= 26)  //label 6 pot, pulley, tranny, or center gauge
                         {
-                            if (float.Parse(data[9]) == 1) //motor Dyno
+                            if (float.Parse(data[9], CultureInfo.InvariantCulture) == 1) //motor Dyno
                             {
                                 lbl6.Content = "0.00";
                             }
@@ -386,20 +387,20 @@ namespace cyvoZa
                             {
                                 if (label6 == 26)
                                 {
-                                    lbl6.Content = (float.Parse(data[0]) * _TrannyRatio1).ToString();
+                                    lbl6.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
                                 else if (label6 == 27)
                                 {
-                                    lbl6.Content = (float.Parse(data[10]) * _TrannyRatio1).ToString();
+                                    lbl6.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
 
                                 if (label6 == 28) //2nd Tranny
                                 {
-                                    lbl6.Content = (float.Parse(data[0]) * _TrannyRatio2).ToString();
+                                    lbl6.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                                 else if (label6 == 29) //2nd Pulley
                                 {
-                                    lbl6.Content = (float.Parse(data[10]) * _TrannyRatio2).ToString();
+                                    lbl6.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                             }
                         }
@@ -412,7 +413,7 @@ namespace cyvoZa
 
                         if (label7 >= 26)  //label 7 pot, pulley, tranny, or center gauge
                         {
-                            if (float.Parse(data[9]) == 1) //motor Dyno
+                            if (float.Parse(data[9], CultureInfo.InvariantCulture) == 1) //motor Dyno
                             {
                                 lbl7.Content = "0.00";
                             }
@@ -420,20 +421,20 @@ namespace cyvoZa
                             {
                                 if (label7 == 26)
                                 {
-                                    lbl7.Content = (float.Parse(data[0]) * _TrannyRatio1).ToString();
+                                    lbl7.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
                                 else if (label7 == 27)
                                 {
-                                    lbl7.Content = (float.Parse(data[10]) * _TrannyRatio1).ToString();
+                                    lbl7.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
 
                                 if (label7 == 28) //2nd Tranny
                                 {
-                                    lbl7.Content = (float.Parse(data[0]) * _TrannyRatio2).ToString();
+                                    lbl7.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                                 else if (label7 == 29) //2nd Pulley
                                 {
-                                    lbl7.Content = (float.Parse(data[10]) * _TrannyRatio2).ToString();
+                                    lbl7.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                             }
                         }
@@ -446,7 +447,7 @@ namespace cyvoZa
 
                         if (label8 >= 26)  //label 8 pot, pulley, tranny, or center gauge
                         {
-                            if (float.Parse(data[9]) == 1) //motor Dyno
+                            if (float.Parse(data[9], CultureInfo.InvariantCulture) == 1) //motor Dyno
                             {
                                 lbl8.Content = "0.00";
                             }
@@ -454,20 +455,20 @@ namespace cyvoZa
                             {
                                 if (label8 == 26)
                                 {
-                                    lbl8.Content = (float.Parse(data[0]) * _TrannyRatio1).ToString();
+                                    lbl8.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
                                 else if (label8 == 27)
                                 {
-                                    lbl8.Content = (float.Parse(data[10]) * _TrannyRatio1).ToString();
+                                    lbl8.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
 
                                 if (label8 == 28) //2nd Tranny
                                 {
-                                    lbl8.Content = (float.Parse(data[0]) * _TrannyRatio2).ToString();
+                                    lbl8.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                                 else if (label8 == 29) //2nd Pulley
                                 {
-                                    lbl8.Content = (float.Parse(data[10]) * _TrannyRatio2).ToString();
+                                    lbl8.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                             }
                         }
@@ -483,7 +484,7 @@ namespace cyvoZa
                         // gaugeCenterValue.
                         if (centerGauge >= 26)  //center gauge Grabbing Pot, pulley, or tranny values and not data, so they can be AutoRanged
                         {
-                            if (float.Parse(data[9]) == 1) //motor Dyno
+                            if (float.Parse(data[9], CultureInfo.InvariantCulture) == 1) //motor Dyno
                             {
                                 gaugeCenterValue.Content = "0.00";
                                 // In dyno type 1 the pointer returns to 0 along with the text.
@@ -494,20 +495,20 @@ namespace cyvoZa
 
                                 if (centerGauge == 26) //1st Tranny
                                 {
-                                    gaugeCenterValue.Content = (float.Parse(data[0]) * _TrannyRatio1).ToString();
+                                    gaugeCenterValue.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
                                 else if (centerGauge == 27) //1st Pulley
                                 {
-                                    gaugeCenterValue.Content = (float.Parse(data[10]) * _TrannyRatio1).ToString();
+                                    gaugeCenterValue.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio1).ToString();
                                 }
 
                                 if (centerGauge == 28) //2nd Tranny
                                 {
-                                    gaugeCenterValue.Content = (float.Parse(data[0]) * _TrannyRatio2).ToString();
+                                    gaugeCenterValue.Content = (float.Parse(data[0], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
                                 else if (centerGauge == 29) //2nd Pulley
                                 {
-                                    gaugeCenterValue.Content = (float.Parse(data[10]) * _TrannyRatio2).ToString();
+                                    gaugeCenterValue.Content = (float.Parse(data[10], CultureInfo.InvariantCulture) * _TrannyRatio2).ToString();
                                 }
 
 
@@ -523,9 +524,9 @@ namespace cyvoZa
                         else
                         {
                             if (cmbMaxGaugeRange.SelectedIndex >= 5)//Fix for rpm
-                                pointer.EndValue = (float.Parse(data[centerGauge]) / 1000d);
+                                pointer.EndValue = (float.Parse(data[centerGauge], CultureInfo.InvariantCulture) / 1000d);
                             else
-                                pointer.EndValue = (float.Parse(data[centerGauge]));
+                                pointer.EndValue = (float.Parse(data[centerGauge], CultureInfo.InvariantCulture));
 
                             // The text shows the raw field, while the pointer may hold the scaled
                             // value set above.
