@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using Microsoft.Win32;
 using System.Windows.Threading;
 using System.IO;
+using System.Globalization;
 using Syncfusion.UI.Xaml.Grid;
 using Pololu.Usc;
 using System.Windows.Input;
@@ -317,34 +318,33 @@ namespace cyvoZa
                             }
                             else
                             {
-                                // float.Parse uses the current culture. A file written where the
-                                // decimal separator is a comma would split wrongly on ',' and fail
-                                // here.
-                                intRPM = float.Parse(values[0]);
-                                floatKV = float.Parse(values[1]);
-                                floatRPM_1G = float.Parse(values[2]);
-                                floatKV_1G = float.Parse(values[3]);
-                                floatRPM_2G = float.Parse(values[4]);
-                                floatKV_2G = float.Parse(values[5]);
-                                floatLinearSpeed = float.Parse(values[6]);
-                                floatTorque = float.Parse(values[7]);
-                                floatPowerIn = float.Parse(values[8]);
-                                floatPowerOut = float.Parse(values[9]);
-                                floatVoltage = float.Parse(values[10]);
-                                floatCurrent = float.Parse(values[11]);
-                                floatmAh = float.Parse(values[12]);
-                                floatTemp1 = float.Parse(values[13]);
-                                floatTemp2 = float.Parse(values[14]);
-                                floatTemp3 = float.Parse(values[15]);
-                                floatTemp4 = float.Parse(values[16]);
-                                floatUnits = float.Parse(values[17]);
-                                floatTypeDyno = float.Parse(values[18]);
-                                floatEfficiency = float.Parse(values[19]);
-                                floatTime = float.Parse(values[20]);
-                                floatInertia = float.Parse(values[21]);
-                                floatPulses = float.Parse(values[22]);
-                                floatTrannyRatio = float.Parse(values[23]);
-                                floatFlywheelMarkers = float.Parse(values[24]);
+                                // Numbers are read with a decimal point, as ToCsv writes them,
+                                // whatever the PC's regional settings.
+                                intRPM = float.Parse(values[0], CultureInfo.InvariantCulture);
+                                floatKV = float.Parse(values[1], CultureInfo.InvariantCulture);
+                                floatRPM_1G = float.Parse(values[2], CultureInfo.InvariantCulture);
+                                floatKV_1G = float.Parse(values[3], CultureInfo.InvariantCulture);
+                                floatRPM_2G = float.Parse(values[4], CultureInfo.InvariantCulture);
+                                floatKV_2G = float.Parse(values[5], CultureInfo.InvariantCulture);
+                                floatLinearSpeed = float.Parse(values[6], CultureInfo.InvariantCulture);
+                                floatTorque = float.Parse(values[7], CultureInfo.InvariantCulture);
+                                floatPowerIn = float.Parse(values[8], CultureInfo.InvariantCulture);
+                                floatPowerOut = float.Parse(values[9], CultureInfo.InvariantCulture);
+                                floatVoltage = float.Parse(values[10], CultureInfo.InvariantCulture);
+                                floatCurrent = float.Parse(values[11], CultureInfo.InvariantCulture);
+                                floatmAh = float.Parse(values[12], CultureInfo.InvariantCulture);
+                                floatTemp1 = float.Parse(values[13], CultureInfo.InvariantCulture);
+                                floatTemp2 = float.Parse(values[14], CultureInfo.InvariantCulture);
+                                floatTemp3 = float.Parse(values[15], CultureInfo.InvariantCulture);
+                                floatTemp4 = float.Parse(values[16], CultureInfo.InvariantCulture);
+                                floatUnits = float.Parse(values[17], CultureInfo.InvariantCulture);
+                                floatTypeDyno = float.Parse(values[18], CultureInfo.InvariantCulture);
+                                floatEfficiency = float.Parse(values[19], CultureInfo.InvariantCulture);
+                                floatTime = float.Parse(values[20], CultureInfo.InvariantCulture);
+                                floatInertia = float.Parse(values[21], CultureInfo.InvariantCulture);
+                                floatPulses = float.Parse(values[22], CultureInfo.InvariantCulture);
+                                floatTrannyRatio = float.Parse(values[23], CultureInfo.InvariantCulture);
+                                floatFlywheelMarkers = float.Parse(values[24], CultureInfo.InvariantCulture);
 
                                 switch (test_num)
                                 {
@@ -604,30 +604,30 @@ namespace cyvoZa
                                 // model fields receive 0 because that layout has no matching
                                 // column. The values are placed into the model in the order
                                 // written below, not by matching names.
-                                floatMotorRPM = float.Parse(values[0]);
-                                floatTorque = float.Parse(values[12]);
+                                floatMotorRPM = float.Parse(values[0], CultureInfo.InvariantCulture);
+                                floatTorque = float.Parse(values[12], CultureInfo.InvariantCulture);
                                 floatVoltage = 0.0f;
                                 floatCurrent = 0.0f;
                                 floatmAh = 0.0f;
                                 floatglobalRPM = 0.0f;
                                 floatTemp1 = 0.0f;
-                                floatTemp2 = float.Parse(values[1]);
-                                floatTemp3 = float.Parse(values[7]);
-                                floatTemp4 = float.Parse(values[2]);
-                                floatPowerIn = float.Parse(values[3]);
-                                floatPowerOut = float.Parse(values[4]);
+                                floatTemp2 = float.Parse(values[1], CultureInfo.InvariantCulture);
+                                floatTemp3 = float.Parse(values[7], CultureInfo.InvariantCulture);
+                                floatTemp4 = float.Parse(values[2], CultureInfo.InvariantCulture);
+                                floatPowerIn = float.Parse(values[3], CultureInfo.InvariantCulture);
+                                floatPowerOut = float.Parse(values[4], CultureInfo.InvariantCulture);
                                 floatEfficiency = 0.0f;
-                                floatTypeDyno = float.Parse(values[5]);
-                                floatPulses = float.Parse(values[6]);
+                                floatTypeDyno = float.Parse(values[5], CultureInfo.InvariantCulture);
+                                floatPulses = float.Parse(values[6], CultureInfo.InvariantCulture);
                                 floatTime = 0.0f;
-                                float floatUnits = float.Parse(values[8]);
-                                float floatDynoType = float.Parse(values[9]);
-                                float floatEff = float.Parse(values[10]);
-                                float floatRunTime = float.Parse(values[11]);
-                                float floatInertia = float.Parse(values[13]);
-                                float floatPulseCounts = float.Parse(values[14]);
-                                float floatTrannyRatio = float.Parse(values[15]);
-                                float floatFlywheelMarkers = float.Parse(values[16]);
+                                float floatUnits = float.Parse(values[8], CultureInfo.InvariantCulture);
+                                float floatDynoType = float.Parse(values[9], CultureInfo.InvariantCulture);
+                                float floatEff = float.Parse(values[10], CultureInfo.InvariantCulture);
+                                float floatRunTime = float.Parse(values[11], CultureInfo.InvariantCulture);
+                                float floatInertia = float.Parse(values[13], CultureInfo.InvariantCulture);
+                                float floatPulseCounts = float.Parse(values[14], CultureInfo.InvariantCulture);
+                                float floatTrannyRatio = float.Parse(values[15], CultureInfo.InvariantCulture);
+                                float floatFlywheelMarkers = float.Parse(values[16], CultureInfo.InvariantCulture);
 
                                 switch (test_num)
                                 {
@@ -761,31 +761,31 @@ namespace cyvoZa
                                 float intRPM, floatKV, floatRPM_1G, floatKV_1G, floatRPM_2G, floatKV_2G, floatLinearSpeed, floatTorque, floatPowerIn, floatPowerOut, floatVoltage, floatCurrent;
                                 float floatmAh, floatTemp1, floatTemp2, floatTemp3, floatTemp4, floatUnits, floatTypeDyno, floatEfficiency, floatTime, floatInertia, floatPulses, floatTrannyRatio, floatFlywheelMarkers;
 
-                                intRPM = float.Parse(values[0]);
-                                floatKV = float.Parse(values[1]);
-                                floatRPM_1G = float.Parse(values[2]);
-                                floatKV_1G = float.Parse(values[3]);
-                                floatRPM_2G = float.Parse(values[4]);
-                                floatKV_2G = float.Parse(values[5]);
-                                floatLinearSpeed = float.Parse(values[6]);
-                                floatTorque = float.Parse(values[7]);
-                                floatPowerIn = float.Parse(values[8]);
-                                floatPowerOut = float.Parse(values[9]);
-                                floatVoltage = float.Parse(values[10]);
-                                floatCurrent = float.Parse(values[11]);
-                                floatmAh = float.Parse(values[12]);
-                                floatTemp1 = float.Parse(values[13]);
-                                floatTemp2 = float.Parse(values[14]);
-                                floatTemp3 = float.Parse(values[15]);
-                                floatTemp4 = float.Parse(values[16]);
-                                floatUnits = float.Parse(values[17]);
-                                floatTypeDyno = float.Parse(values[18]);
-                                floatEfficiency = float.Parse(values[19]);
-                                floatTime = float.Parse(values[20]);
-                                floatInertia = float.Parse(values[21]);
-                                floatPulses = float.Parse(values[22]);
-                                floatTrannyRatio = float.Parse(values[23]);
-                                floatFlywheelMarkers = float.Parse(values[24]);
+                                intRPM = float.Parse(values[0], CultureInfo.InvariantCulture);
+                                floatKV = float.Parse(values[1], CultureInfo.InvariantCulture);
+                                floatRPM_1G = float.Parse(values[2], CultureInfo.InvariantCulture);
+                                floatKV_1G = float.Parse(values[3], CultureInfo.InvariantCulture);
+                                floatRPM_2G = float.Parse(values[4], CultureInfo.InvariantCulture);
+                                floatKV_2G = float.Parse(values[5], CultureInfo.InvariantCulture);
+                                floatLinearSpeed = float.Parse(values[6], CultureInfo.InvariantCulture);
+                                floatTorque = float.Parse(values[7], CultureInfo.InvariantCulture);
+                                floatPowerIn = float.Parse(values[8], CultureInfo.InvariantCulture);
+                                floatPowerOut = float.Parse(values[9], CultureInfo.InvariantCulture);
+                                floatVoltage = float.Parse(values[10], CultureInfo.InvariantCulture);
+                                floatCurrent = float.Parse(values[11], CultureInfo.InvariantCulture);
+                                floatmAh = float.Parse(values[12], CultureInfo.InvariantCulture);
+                                floatTemp1 = float.Parse(values[13], CultureInfo.InvariantCulture);
+                                floatTemp2 = float.Parse(values[14], CultureInfo.InvariantCulture);
+                                floatTemp3 = float.Parse(values[15], CultureInfo.InvariantCulture);
+                                floatTemp4 = float.Parse(values[16], CultureInfo.InvariantCulture);
+                                floatUnits = float.Parse(values[17], CultureInfo.InvariantCulture);
+                                floatTypeDyno = float.Parse(values[18], CultureInfo.InvariantCulture);
+                                floatEfficiency = float.Parse(values[19], CultureInfo.InvariantCulture);
+                                floatTime = float.Parse(values[20], CultureInfo.InvariantCulture);
+                                floatInertia = float.Parse(values[21], CultureInfo.InvariantCulture);
+                                floatPulses = float.Parse(values[22], CultureInfo.InvariantCulture);
+                                floatTrannyRatio = float.Parse(values[23], CultureInfo.InvariantCulture);
+                                floatFlywheelMarkers = float.Parse(values[24], CultureInfo.InvariantCulture);
 
                                 switch (test_num)
                                 {
@@ -934,11 +934,12 @@ namespace cyvoZa
                 }
                 else
                 {
-                    // With orderBy, the columns follow the given names. A name with no matching
-                    // public property makes the whole expression null, which String.Join writes as
-                    // an empty cell. The property is looked up on the runtime type, so properties
-                    // that exist only on a derived type are also found.
-                    yield return String.Join(",", orderBy.Select(x => @object.GetType().GetProperty(x)?.GetValue(@object).ToString()));
+                    // With orderBy, the columns follow the given names, and numbers are written with
+                    // a decimal point whatever the PC's regional settings. A name with no matching
+                    // public property gives null, which is written as an empty cell. The property is
+                    // looked up on the runtime type, so properties that exist only on a derived type
+                    // are also found.
+                    yield return String.Join(",", orderBy.Select(x => Convert.ToString(@object.GetType().GetProperty(x)?.GetValue(@object), CultureInfo.InvariantCulture)));
                 }
             }
         }
