@@ -96,10 +96,25 @@ namespace cyvoZa
         /// <summary>
         /// Leaving calibration without saving. Settings are reloaded before the tabs are switched,
         /// so the calibration tab closes with the stored values rather than the slider values.
+        /// The sliders are reset with btnStop disabled so their handlers send nothing, and a
+        /// connected board is then returned to the saved neutral target.
         /// </summary>
         private void cmdCancelTHSettings_Click(object sender, RoutedEventArgs e)
         {
-            LoadThrottleSettings();
+            bool connected = btnStop.IsEnabled;
+            btnStop.IsEnabled = false;
+            try
+            {
+                LoadThrottleSettings();
+            }
+            finally
+            {
+                btnStop.IsEnabled = connected;
+            }
+            if (connected)
+            {
+                usc.setTarget(0, Convert.ToUInt16(PWMtoPololu(float.Parse(Properties.Settings.Default["PololuNeutral"].ToString()))));
+            }
             tabThCalibration.IsSelected = false;
             tabTh.IsEnabled = true;
             tabTh.IsSelected = true;
