@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -260,31 +261,31 @@ namespace cyvoZa
                         else if (count > 1)
                         {
 
-                            float RPM = float.Parse(values[0]);
-                            float KV = float.Parse(values[1]);
-                            float RPM_1G = float.Parse(values[2]);
-                            float KV_1G = float.Parse(values[3]);
-                            float RPM_2G = float.Parse(values[4]);
-                            float KV_2G = float.Parse(values[5]);
-                            float LinearSpeed = float.Parse(values[6]);
-                            float Torque = float.Parse(values[7]);
-                            float PowerIn = float.Parse(values[8]);
-                            float PowerOut = float.Parse(values[9]);
-                            float Voltage = float.Parse(values[10]);
-                            float Current = float.Parse(values[11]);
-                            float mAh = float.Parse(values[12]);
-                            float Temp1 = float.Parse(values[13]);
-                            float Temp2 = float.Parse(values[14]);
-                            float Temp3 = float.Parse(values[15]);
-                            float Temp4 = float.Parse(values[16]);
-                            float Units = float.Parse(values[17]);
-                            float TypeDyno = float.Parse(values[18]);
-                            float Efficiency = float.Parse(values[19]);
-                            float Time = float.Parse(values[20]);
-                            float Inertia = float.Parse(values[21]);
-                            float PulseCounts = float.Parse(values[22]);
-                            float TrannyRatio = float.Parse(values[23]);
-                            float FlywheelMarkers = float.Parse(values[24]);
+                            float RPM = float.Parse(values[0], CultureInfo.InvariantCulture);
+                            float KV = float.Parse(values[1], CultureInfo.InvariantCulture);
+                            float RPM_1G = float.Parse(values[2], CultureInfo.InvariantCulture);
+                            float KV_1G = float.Parse(values[3], CultureInfo.InvariantCulture);
+                            float RPM_2G = float.Parse(values[4], CultureInfo.InvariantCulture);
+                            float KV_2G = float.Parse(values[5], CultureInfo.InvariantCulture);
+                            float LinearSpeed = float.Parse(values[6], CultureInfo.InvariantCulture);
+                            float Torque = float.Parse(values[7], CultureInfo.InvariantCulture);
+                            float PowerIn = float.Parse(values[8], CultureInfo.InvariantCulture);
+                            float PowerOut = float.Parse(values[9], CultureInfo.InvariantCulture);
+                            float Voltage = float.Parse(values[10], CultureInfo.InvariantCulture);
+                            float Current = float.Parse(values[11], CultureInfo.InvariantCulture);
+                            float mAh = float.Parse(values[12], CultureInfo.InvariantCulture);
+                            float Temp1 = float.Parse(values[13], CultureInfo.InvariantCulture);
+                            float Temp2 = float.Parse(values[14], CultureInfo.InvariantCulture);
+                            float Temp3 = float.Parse(values[15], CultureInfo.InvariantCulture);
+                            float Temp4 = float.Parse(values[16], CultureInfo.InvariantCulture);
+                            float Units = float.Parse(values[17], CultureInfo.InvariantCulture);
+                            float TypeDyno = float.Parse(values[18], CultureInfo.InvariantCulture);
+                            float Efficiency = float.Parse(values[19], CultureInfo.InvariantCulture);
+                            float Time = float.Parse(values[20], CultureInfo.InvariantCulture);
+                            float Inertia = float.Parse(values[21], CultureInfo.InvariantCulture);
+                            float PulseCounts = float.Parse(values[22], CultureInfo.InvariantCulture);
+                            float TrannyRatio = float.Parse(values[23], CultureInfo.InvariantCulture);
+                            float FlywheelMarkers = float.Parse(values[24], CultureInfo.InvariantCulture);
 
                             (grdTest1.ItemsSource as ObservableCollection<chartModel>).Add(new chartModel()
                             {
