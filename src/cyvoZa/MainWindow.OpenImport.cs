@@ -612,29 +612,28 @@ namespace cyvoZa
                             // Each row needs at least 17 columns (indexes 0 to 16).
                             if (intRowCnt > 0)
                             {
-                                float floatMotorRPM, floatTorque, floatVoltage, floatCurrent, floatmAh, floatglobalRPM;
-                                float floatTemp1, floatTemp2, floatTemp3, floatTemp4, floatPowerIn, floatPowerOut, floatEfficiency, floatTypeDyno, floatPulses, floatTime;
+                                float floatMotorRPM, floatKV, floatRPM_1G, floatKV_1G, floatRPM_2G, floatKV_2G;
+                                float floatLinearSpeed, floatTorque, floatPowerIn, floatPowerOut, floatVoltage, floatCurrent, floatmAh, floatTemp1, floatTemp2, floatTemp3;
 
                                 // The older layout is read by fixed column index, and several
                                 // model fields receive 0 because that layout has no matching
-                                // column. The values are placed into the model in the order
-                                // written below, not by matching names.
+                                // column. Each local is named after the model field it fills.
                                 floatMotorRPM = float.Parse(values[0], CultureInfo.InvariantCulture);
-                                floatTorque = float.Parse(values[12], CultureInfo.InvariantCulture);
-                                floatVoltage = 0.0f;
-                                floatCurrent = 0.0f;
+                                floatKV = float.Parse(values[12], CultureInfo.InvariantCulture);
+                                floatRPM_1G = 0.0f;
+                                floatKV_1G = 0.0f;
+                                floatRPM_2G = 0.0f;
+                                floatKV_2G = 0.0f;
+                                floatLinearSpeed = 0.0f;
+                                floatTorque = float.Parse(values[1], CultureInfo.InvariantCulture);
+                                floatPowerIn = float.Parse(values[7], CultureInfo.InvariantCulture);
+                                floatPowerOut = float.Parse(values[2], CultureInfo.InvariantCulture);
+                                floatVoltage = float.Parse(values[3], CultureInfo.InvariantCulture);
+                                floatCurrent = float.Parse(values[4], CultureInfo.InvariantCulture);
                                 floatmAh = 0.0f;
-                                floatglobalRPM = 0.0f;
-                                floatTemp1 = 0.0f;
-                                floatTemp2 = float.Parse(values[1], CultureInfo.InvariantCulture);
-                                floatTemp3 = float.Parse(values[7], CultureInfo.InvariantCulture);
-                                floatTemp4 = float.Parse(values[2], CultureInfo.InvariantCulture);
-                                floatPowerIn = float.Parse(values[3], CultureInfo.InvariantCulture);
-                                floatPowerOut = float.Parse(values[4], CultureInfo.InvariantCulture);
-                                floatEfficiency = 0.0f;
-                                floatTypeDyno = float.Parse(values[5], CultureInfo.InvariantCulture);
-                                floatPulses = float.Parse(values[6], CultureInfo.InvariantCulture);
-                                floatTime = 0.0f;
+                                floatTemp1 = float.Parse(values[5], CultureInfo.InvariantCulture);
+                                floatTemp2 = float.Parse(values[6], CultureInfo.InvariantCulture);
+                                floatTemp3 = 0.0f;
                                 float floatUnits = float.Parse(values[8], CultureInfo.InvariantCulture);
                                 float floatDynoType = float.Parse(values[9], CultureInfo.InvariantCulture);
                                 float floatEff = float.Parse(values[10], CultureInfo.InvariantCulture);
@@ -650,21 +649,21 @@ namespace cyvoZa
                                         (grdTest1.ItemsSource as ObservableCollection<SfChartVMMV.chartModel>).Add(new SfChartVMMV.chartModel()
                                         {
                                             RPM = floatMotorRPM,
-                                            KV = floatTorque,
-                                            RPM_1G = floatVoltage,
-                                            KV_1G = floatCurrent,
-                                            RPM_2G = floatmAh,
-                                            KV_2G = floatglobalRPM,
-                                            LinearSpeed = floatTemp1,
-                                            Torque = floatTemp2,
-                                            PowerIn = floatTemp3,
-                                            PowerOut = floatTemp4,
-                                            Voltage = floatPowerIn,
-                                            Current = floatPowerOut,
-                                            mAh = floatEfficiency,
-                                            Temp1 = floatTypeDyno,
-                                            Temp2 = floatPulses,
-                                            Temp3 = floatTime,
+                                            KV = floatKV,
+                                            RPM_1G = floatRPM_1G,
+                                            KV_1G = floatKV_1G,
+                                            RPM_2G = floatRPM_2G,
+                                            KV_2G = floatKV_2G,
+                                            LinearSpeed = floatLinearSpeed,
+                                            Torque = floatTorque,
+                                            PowerIn = floatPowerIn,
+                                            PowerOut = floatPowerOut,
+                                            Voltage = floatVoltage,
+                                            Current = floatCurrent,
+                                            mAh = floatmAh,
+                                            Temp1 = floatTemp1,
+                                            Temp2 = floatTemp2,
+                                            Temp3 = floatTemp3,
                                             Temp4 = 0.0f,
                                             Units = floatUnits,
                                             TypeDyno = floatDynoType,
@@ -689,21 +688,21 @@ namespace cyvoZa
                                         (grdTest2.ItemsSource as ObservableCollection<SfChartVMMV.chartModel>).Add(new SfChartVMMV.chartModel()
                                         {
                                             RPM = floatMotorRPM,
-                                            KV = floatTorque,
-                                            RPM_1G = floatVoltage,
-                                            KV_1G = floatCurrent,
-                                            RPM_2G = floatmAh,
-                                            KV_2G = floatglobalRPM,
-                                            LinearSpeed = floatTemp1,
-                                            Torque = floatTemp2,
-                                            PowerIn = floatTemp3,
-                                            PowerOut = floatTemp4,
-                                            Voltage = floatPowerIn,
-                                            Current = floatPowerOut,
-                                            mAh = floatEfficiency,
-                                            Temp1 = floatTypeDyno,
-                                            Temp2 = floatPulses,
-                                            Temp3 = floatTime,
+                                            KV = floatKV,
+                                            RPM_1G = floatRPM_1G,
+                                            KV_1G = floatKV_1G,
+                                            RPM_2G = floatRPM_2G,
+                                            KV_2G = floatKV_2G,
+                                            LinearSpeed = floatLinearSpeed,
+                                            Torque = floatTorque,
+                                            PowerIn = floatPowerIn,
+                                            PowerOut = floatPowerOut,
+                                            Voltage = floatVoltage,
+                                            Current = floatCurrent,
+                                            mAh = floatmAh,
+                                            Temp1 = floatTemp1,
+                                            Temp2 = floatTemp2,
+                                            Temp3 = floatTemp3,
                                             Temp4 = 0.0f,
                                             Units = floatUnits,
                                             TypeDyno = floatDynoType,
@@ -725,21 +724,21 @@ namespace cyvoZa
                                         (grdTest3.ItemsSource as ObservableCollection<SfChartVMMV.chartModel>).Add(new SfChartVMMV.chartModel()
                                         {
                                             RPM = floatMotorRPM,
-                                            KV = floatTorque,
-                                            RPM_1G = floatVoltage,
-                                            KV_1G = floatCurrent,
-                                            RPM_2G = floatmAh,
-                                            KV_2G = floatglobalRPM,
-                                            LinearSpeed = floatTemp1,
-                                            Torque = floatTemp2,
-                                            PowerIn = floatTemp3,
-                                            PowerOut = floatTemp4,
-                                            Voltage = floatPowerIn,
-                                            Current = floatPowerOut,
-                                            mAh = floatEfficiency,
-                                            Temp1 = floatTypeDyno,
-                                            Temp2 = floatPulses,
-                                            Temp3 = floatTime,
+                                            KV = floatKV,
+                                            RPM_1G = floatRPM_1G,
+                                            KV_1G = floatKV_1G,
+                                            RPM_2G = floatRPM_2G,
+                                            KV_2G = floatKV_2G,
+                                            LinearSpeed = floatLinearSpeed,
+                                            Torque = floatTorque,
+                                            PowerIn = floatPowerIn,
+                                            PowerOut = floatPowerOut,
+                                            Voltage = floatVoltage,
+                                            Current = floatCurrent,
+                                            mAh = floatmAh,
+                                            Temp1 = floatTemp1,
+                                            Temp2 = floatTemp2,
+                                            Temp3 = floatTemp3,
                                             Temp4 = 0.0f,
                                             Units = floatUnits,
                                             TypeDyno = floatDynoType,
