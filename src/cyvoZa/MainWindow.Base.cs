@@ -623,11 +623,11 @@ namespace cyvoZa
         public void updateFirmware()
         {
             // FW_name is appended with no separator, so it must begin with a path separator.
-            String workingDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + FW_name;
+            String firmwarePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + FW_name;
             String quote = txtBracket.Text;
             // Every path is wrapped in the text of txtBracket, so paths with spaces survive as
             // single arguments.
-            String cmd = quote + System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\dalranix.exe" + quote + " -C " + quote + System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\dalranix.conf" + quote + " -cwiring -p atmega2560 -Uflash:w:" + quote + workingDirectory + quote +":i  -D -P " + serialPort.PortName + " -v";
+            String cmd = quote + System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\dalranix.exe" + quote + " -C " + quote + System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\dalranix.conf" + quote + " -cwiring -p atmega2560 -Uflash:w:" + quote + firmwarePath + quote +":i  -D -P " + serialPort.PortName + " -v";
             this.Cursor = Cursors.Wait;
 
             textBoxOutput.Text = "Working...\r\n";

@@ -375,8 +375,8 @@ namespace cyvoZa
                             if (_time < 0)
                             {
                                 first_time = float.Parse(ddata[14], CultureInfo.InvariantCulture);
-                                float engineeringUnits = float.Parse(ddata[17], CultureInfo.InvariantCulture);
-                                _time = _oldTime + (engineeringUnits / 1000000);
+                                float samplePeriod = float.Parse(ddata[17], CultureInfo.InvariantCulture);
+                                _time = _oldTime + (samplePeriod / 1000000);
                             }
                             else if (_time < _oldTime)
                             {
@@ -396,8 +396,8 @@ namespace cyvoZa
                         float dynotemp2 = float.Parse(ddata[6], CultureInfo.InvariantCulture);
                         float dynotemp3 = float.Parse(ddata[22], CultureInfo.InvariantCulture);
                         float dynotemp4 = float.Parse(ddata[23], CultureInfo.InvariantCulture);
-                        float perinoutRatio = float.Parse(ddata[24], CultureInfo.InvariantCulture);
-                        float perinput = float.Parse(ddata[7], CultureInfo.InvariantCulture);
+                        float tempUnits = float.Parse(ddata[24], CultureInfo.InvariantCulture);
+                        float powerIn = float.Parse(ddata[7], CultureInfo.InvariantCulture);
 
                         float defaultunits = float.Parse(ddata[8], CultureInfo.InvariantCulture);
                         float _typeDyno = float.Parse(ddata[9], CultureInfo.InvariantCulture);
@@ -412,11 +412,11 @@ namespace cyvoZa
                         float _tranratio = float.Parse(ddata[19], CultureInfo.InvariantCulture);
                         float _flyWheelMarker = float.Parse(ddata[20], CultureInfo.InvariantCulture);
                         float _field21 = float.Parse(ddata[21], CultureInfo.InvariantCulture);
-                        float _neutRpm = 0;
-                        float _neutkv = 0;
+                        float _firstGearRpm = 0;
+                        float _firstGearKv = 0;
 
-                        float _thirdGearRpm = 0;
-                        float _thirdGearkv = 0;
+                        float _secondGearRpm = 0;
+                        float _secondGearKv = 0;
 
 
                         
@@ -436,9 +436,9 @@ namespace cyvoZa
                             else { torque = 0; }
                             // Efficiency is only computed while input power is positive; otherwise
                             // it is 0 so no division by zero or negative ratio is logged.
-                            if (perinput > 0) //($EFF: Efficiency)
+                            if (powerIn > 0) //($EFF: Efficiency)
                             {
-                                _efic = (power / perinput) * 100;
+                                _efic = (power / powerIn) * 100;
                             }
                             else
                             {
@@ -450,7 +450,7 @@ namespace cyvoZa
 
                             torque = float.Parse(ddata[1], CultureInfo.InvariantCulture); //(1) Torque
                             power = float.Parse(ddata[2], CultureInfo.InvariantCulture); //(2) Power Output
-                            if (perinput > 0)
+                            if (powerIn > 0)
                             {
                                 _efic = float.Parse(ddata[12], CultureInfo.InvariantCulture); //(12) Efficiency
                             }
@@ -466,21 +466,21 @@ namespace cyvoZa
                         if (_typeDyno == 1)
                         {
                             _linearSpeed = 0;
-                            _neutRpm = 0;
-                            _neutkv = 0;
+                            _firstGearRpm = 0;
+                            _firstGearKv = 0;
 
-                            _thirdGearRpm = 0;
-                            _thirdGearkv = 0;
+                            _secondGearRpm = 0;
+                            _secondGearKv = 0;
 
 
                         }
                         else
                         {
-                            _neutRpm = rpm * _TrannyRatio1;
-                            _neutkv = kv * _TrannyRatio1;
+                            _firstGearRpm = rpm * _TrannyRatio1;
+                            _firstGearKv = kv * _TrannyRatio1;
 
-                            _thirdGearRpm = rpm * _TrannyRatio2;
-                            _thirdGearkv = kv * _TrannyRatio2;
+                            _secondGearRpm = rpm * _TrannyRatio2;
+                            _secondGearKv = kv * _TrannyRatio2;
 
                             _linearSpeed = float.Parse(ddata[11], CultureInfo.InvariantCulture);
                             // When the tyre sits on the flywheel, the board's linear speed is
@@ -521,7 +521,7 @@ namespace cyvoZa
                                     Temp2 = dynotemp2,
                                     Temp3 = dynotemp3,
                                     Temp4 = dynotemp4,
-                                    PowerIn = perinput,
+                                    PowerIn = powerIn,
                                     Units = defaultunits,
                                     TypeDyno = _typeDyno,
                                     Efficiency = _efic,
@@ -534,10 +534,10 @@ namespace cyvoZa
                                     LinearSpeed = _linearSpeed,
                                     mAh = _mAh,
                                     Dummy = 0,
-                                    RPM_1G = _neutRpm,
-                                    KV_1G = _neutkv,
-                                    RPM_2G = _thirdGearRpm,
-                                    KV_2G = _thirdGearkv,
+                                    RPM_1G = _firstGearRpm,
+                                    KV_1G = _firstGearKv,
+                                    RPM_2G = _secondGearRpm,
+                                    KV_2G = _secondGearKv,
 
                                 });
                                 break;
@@ -553,7 +553,7 @@ namespace cyvoZa
                                     Temp2 = dynotemp2,
                                     Temp3 = dynotemp3,
                                     Temp4 = dynotemp4,
-                                    PowerIn = perinput,
+                                    PowerIn = powerIn,
                                     Units = defaultunits,
                                     TypeDyno = _typeDyno,
                                     Efficiency = _efic,
@@ -566,10 +566,10 @@ namespace cyvoZa
                                     LinearSpeed = _linearSpeed,
                                     mAh = _mAh,
                                     Dummy = 0,
-                                    RPM_1G = _neutRpm,
-                                    KV_1G = _neutkv,
-                                    RPM_2G = _thirdGearRpm,
-                                    KV_2G = _thirdGearkv,
+                                    RPM_1G = _firstGearRpm,
+                                    KV_1G = _firstGearKv,
+                                    RPM_2G = _secondGearRpm,
+                                    KV_2G = _secondGearKv,
 
                                 });
                                 break;
@@ -585,7 +585,7 @@ namespace cyvoZa
                                     Temp2 = dynotemp2,
                                     Temp3 = dynotemp3,
                                     Temp4 = dynotemp4,
-                                    PowerIn = perinput,
+                                    PowerIn = powerIn,
                                     Units = defaultunits,
                                     TypeDyno = _typeDyno,
                                     Efficiency = _efic,
@@ -598,10 +598,10 @@ namespace cyvoZa
                                     LinearSpeed = _linearSpeed,
                                     mAh = _mAh,
                                     Dummy = 0,
-                                    RPM_1G = _neutRpm,
-                                    KV_1G = _neutkv,
-                                    RPM_2G = _thirdGearRpm,
-                                    KV_2G = _thirdGearkv,
+                                    RPM_1G = _firstGearRpm,
+                                    KV_1G = _firstGearKv,
+                                    RPM_2G = _secondGearRpm,
+                                    KV_2G = _secondGearKv,
 
                                 });
                                 break;

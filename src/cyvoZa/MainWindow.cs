@@ -15,11 +15,11 @@ namespace cyvoZa
         // print labels to pdf file and launch print preview window
         public void PrintLabel()
         {
-            // ManageSheet runs first because its row count is the argument to
+            // ManageSheet runs first because the sheet id it returns is the argument to
             // AssignDbvaluesViewModelProperties. The cell properties of vm are read further down
             // only after both calls return, and each one is read exactly once.
-            int rows = vm.ManageSheet();
-            vm.AssignDbvaluesViewModelProperties(rows);
+            int sheetId = vm.ManageSheet();
+            vm.AssignDbvaluesViewModelProperties(sheetId);
 
             //labels page and label dimensions                
             float pt = 2.857143f;  // pixels per mm conversion

@@ -640,10 +640,10 @@ namespace cyvoZa
                     stsStatus.Content = "Uptating firmware...";
                     // txtBracket holds a double quote. It wraps the executable, config and
                     // firmware paths so that spaces in them survive the cmd command line.
-                    var prefix = txtBracket.Text;
-                    var linex2 = prefix + Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\dalranix.exe" + prefix +
-                           " -C " + prefix + Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\dalranix.conf" + prefix +
-                           " -cwiring -p atmega2560 -Uflash:w:" + prefix + filename + prefix + ":i  -D -P " + serialPort.PortName + " -v";
+                    var quote = txtBracket.Text;
+                    var cmd = quote + Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\dalranix.exe" + quote +
+                           " -C " + quote + Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\dalranix.conf" + quote +
+                           " -cwiring -p atmega2560 -Uflash:w:" + quote + filename + quote + ":i  -D -P " + serialPort.PortName + " -v";
                     Cursor = System.Windows.Input.Cursors.Wait;
 
                     textBoxOutput.Text = "Working...\r\n";
@@ -654,7 +654,7 @@ namespace cyvoZa
                     progressbar.Value = 90;
                     progressbar.Visibility = Visibility.Visible;
                     // Flashing runs on a worker thread so the UI stays responsive.
-                    backgroundWorker.RunWorkerAsync(linex2); //this calls background backgroundWorker Do Work event
+                    backgroundWorker.RunWorkerAsync(cmd); //this calls background backgroundWorker Do Work event
                 }
             }
         }
