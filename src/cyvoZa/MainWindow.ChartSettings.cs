@@ -15,10 +15,10 @@ namespace cyvoZa
         /// Maps a preset column code (1 to 19) to a column of one test's rows and returns that
         /// column's smallest value. An unknown code returns 0.
         /// </summary>
-        private int axisMin(int val, object sfdatagrid)
+        private int axisMin(int val, object itemsSource)
         {
             int min = 0;
-            var list = sfdatagrid as System.Collections.ObjectModel.ObservableCollection<SfChartVMMV.chartModel>;
+            var list = itemsSource as System.Collections.ObjectModel.ObservableCollection<SfChartVMMV.chartModel>;
             // A test that is not loaded, or has no rows, gives 0. Callers then take the smallest
             // of the three tests, so an empty test pulls the combined minimum down to 0 unless
             // another test is negative.

@@ -416,13 +416,13 @@ namespace cyvoZa
             }
             return binding;
         }
-        private int axisMax(int val, object sfdatagrid)
+        private int axisMax(int val, object itemsSource)
 
         {
 
             int max = 0;
             //====CODE TO FIND THE MAXIMUM VALUE IN THE DATA GRID
-            var data = sfdatagrid as ObservableCollection<chartModel>;
+            var data = itemsSource as ObservableCollection<chartModel>;
             // Returns 0 rather than calling Max on an empty sequence, because Enumerable.Max
             // throws InvalidOperationException when there are no elements. A null or empty grid
             // therefore gives an axis maximum of 0.

@@ -61,7 +61,7 @@ namespace cyvoZa
             {
                 // GetTempFileName creates an empty file up front; the JPEG encoder then overwrites it
                 // through File.Create.
-                string saveImage = System.IO.Path.GetTempFileName();
+                string imagePath = System.IO.Path.GetTempFileName();
                 double actualWidth = chart.DesiredSize.Width;
                 double actualHeight = chart.DesiredSize.Height;
                 // The clone is sized explicitly so the snapshot does not depend on the on-screen
@@ -106,14 +106,14 @@ namespace cyvoZa
                         sc.Render(printChartBackGroundRectangle);
                         sc.Render(printChart);
                         encoder.Frames.Add(BitmapFrame.Create(sc));
-                        using (Stream stm = File.Create(saveImage))
+                        using (Stream stm = File.Create(imagePath))
                         {
                             encoder.Save(stm);
                         }
                     }
                 }
 
-                Syncfusion.Pdf.Graphics.PdfBitmap image = new Syncfusion.Pdf.Graphics.PdfBitmap(saveImage);
+                Syncfusion.Pdf.Graphics.PdfBitmap image = new Syncfusion.Pdf.Graphics.PdfBitmap(imagePath);
                 // At 480 DPI the 4750x3000 bitmap measures about 712 x 450 points, so starting at y=90
                 // it ends near y=540, just above the footer line at y=550.
                 page1Graphics.DrawImage(image, 0, 90);

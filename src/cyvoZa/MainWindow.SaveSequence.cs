@@ -24,12 +24,12 @@ namespace cyvoZa
 
         private void cmdSaveSequence_Click(object sender, RoutedEventArgs e)
         {
-            int cou= (grdEditSequence.ItemsSource as ObservableCollection<sequenceModel>).Count;
+            int rowCount= (grdEditSequence.ItemsSource as ObservableCollection<sequenceModel>).Count;
             // Only a sequence whose last row has SeqTime exactly "STOP" or "LOOP" is saved; the
             // comparison is case-sensitive, so "stop" is rejected. An empty grid is rejected by
             // the count check before the last row is indexed.
-            if (cou > 0 && ((grdEditSequence.ItemsSource as ObservableCollection<sequenceModel>)[cou-1].SeqTime == "STOP"
-                || (grdEditSequence.ItemsSource as ObservableCollection<sequenceModel>)[cou - 1].SeqTime == "LOOP"))
+            if (rowCount > 0 && ((grdEditSequence.ItemsSource as ObservableCollection<sequenceModel>)[rowCount-1].SeqTime == "STOP"
+                || (grdEditSequence.ItemsSource as ObservableCollection<sequenceModel>)[rowCount - 1].SeqTime == "LOOP"))
             {
                 try
                 {
@@ -86,12 +86,12 @@ namespace cyvoZa
         /// Returns outputInfo applied to the row that exp ranks highest, or an empty string when
         /// there is nothing to rank. exp must answer whether its first argument beats its second.
         /// </summary>
-        private string maxFunction(object sfdatagrid, Func<chartModel, chartModel, bool> exp, Func<chartModel, string> outputInfo)
+        private string maxFunction(object itemsSource, Func<chartModel, chartModel, bool> exp, Func<chartModel, string> outputInfo)
         {
             // A null ItemsSource, a source of another type, or an empty collection all yield an
             // empty string. Aggregate would throw on an empty sequence, so the Any check must stay
             // before it.
-            if (sfdatagrid is ObservableCollection<chartModel> source && source.Any())
+            if (itemsSource is ObservableCollection<chartModel> source && source.Any())
             {
                 // Aggregate keeps model1 only when it is strictly greater, so on a tie the later
                 // row wins. With RPM values 1200, 1500, 1500 the reported row is the third one.
@@ -101,45 +101,45 @@ namespace cyvoZa
 
             return string.Empty;
         }
-        private void SummaryOnTextBox(TextBox name)
+        private void SummaryOnTextBox(TextBox textBox)
         {
             
-            name.Text = "";
-            name.AppendText("--------------------------" + "\r\n");
-            name.AppendText(chartlegend1.Header + "\r\n");
-            name.AppendText("--------------------------" + "\r\n");
+            textBox.Text = "";
+            textBox.AppendText("--------------------------" + "\r\n");
+            textBox.AppendText(chartlegend1.Header + "\r\n");
+            textBox.AppendText("--------------------------" + "\r\n");
             // Peak RPM is reported against time, while every other quantity is reported against
             // the RPM at which its peak occurred. For example, "Torque: 3.2@1500rev/min".
-            name.AppendText("RPM: " + maxFunction(grdTest1?.ItemsSource, (x, y) => x.RPM > y.RPM, x => $"{x.RPM}@{x.Time}s") + "\r\n");
-            name.AppendText("Torque: " + maxFunction(grdTest1?.ItemsSource, (x, y) => x.Torque > y.Torque, x => $"{x.Torque}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("Power Out: " + maxFunction(grdTest1?.ItemsSource, (x, y) => x.PowerOut > y.PowerOut, x => $"{x.PowerOut}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("Power In: " + maxFunction(grdTest1?.ItemsSource, (x, y) => x.PowerIn > y.PowerIn, x => $"{x.PowerIn}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("Voltage: " + maxFunction(grdTest1?.ItemsSource, (x, y) => x.Voltage > y.Voltage, x => $"{x.Voltage}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("Current: " + maxFunction(grdTest1?.ItemsSource, (x, y) => x.Current > y.Current, x => $"{x.Current}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("Efficiency: " + maxFunction(grdTest1?.ItemsSource, (x, y) => x.Efficiency > y.Efficiency, x => $"{x.Efficiency}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("\r\n");
-            name.AppendText("--------------------------" + "\r\n");
-            name.AppendText(chartlegend2.Header + "\r\n");
-            name.AppendText("--------------------------" + "\r\n");
-            name.AppendText("RPM: " + maxFunction(grdTest2?.ItemsSource, (x, y) => x.RPM > y.RPM, x => $"{x.RPM}@{x.Time}s") + "\r\n");
-            name.AppendText("Torque: " + maxFunction(grdTest2?.ItemsSource, (x, y) => x.Torque > y.Torque, x => $"{x.Torque}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("Power Out: " + maxFunction(grdTest2?.ItemsSource, (x, y) => x.PowerOut > y.PowerOut, x => $"{x.PowerOut}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("Power In: " + maxFunction(grdTest2?.ItemsSource, (x, y) => x.PowerIn > y.PowerIn, x => $"{x.PowerIn}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("Voltage: " + maxFunction(grdTest2?.ItemsSource, (x, y) => x.Voltage > y.Voltage, x => $"{x.Voltage}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("Current: " + maxFunction(grdTest2?.ItemsSource, (x, y) => x.Current > y.Current, x => $"{x.Current}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("Efficiency: " + maxFunction(grdTest2?.ItemsSource, (x, y) => x.Efficiency > y.Efficiency, x => $"{x.Efficiency}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("\r\n");
-            name.AppendText("--------------------------" + "\r\n");
-            name.AppendText(chartlegend3.Header + "\r\n");
-            name.AppendText("--------------------------" + "\r\n");
-            name.AppendText("RPM: " + maxFunction(grdTest3?.ItemsSource, (x, y) => x.RPM > y.RPM, x => $"{x.RPM}@{x.Time}s") + "\r\n");
-            name.AppendText("Torque: " + maxFunction(grdTest3?.ItemsSource, (x, y) => x.Torque > y.Torque, x => $"{x.Torque}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("Power Out: " + maxFunction(grdTest3?.ItemsSource, (x, y) => x.PowerOut > y.PowerOut, x => $"{x.PowerOut}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("Power In: " + maxFunction(grdTest3?.ItemsSource, (x, y) => x.PowerIn > y.PowerIn, x => $"{x.PowerIn}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("Voltage: " + maxFunction(grdTest3?.ItemsSource, (x, y) => x.Voltage > y.Voltage, x => $"{x.Voltage}@{x.RPM}rev/min") + "\r\n");
-            name.AppendText("Current: " + maxFunction(grdTest3?.ItemsSource, (x, y) => x.Current > y.Current, x => $"{x.Current}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("RPM: " + maxFunction(grdTest1?.ItemsSource, (x, y) => x.RPM > y.RPM, x => $"{x.RPM}@{x.Time}s") + "\r\n");
+            textBox.AppendText("Torque: " + maxFunction(grdTest1?.ItemsSource, (x, y) => x.Torque > y.Torque, x => $"{x.Torque}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("Power Out: " + maxFunction(grdTest1?.ItemsSource, (x, y) => x.PowerOut > y.PowerOut, x => $"{x.PowerOut}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("Power In: " + maxFunction(grdTest1?.ItemsSource, (x, y) => x.PowerIn > y.PowerIn, x => $"{x.PowerIn}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("Voltage: " + maxFunction(grdTest1?.ItemsSource, (x, y) => x.Voltage > y.Voltage, x => $"{x.Voltage}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("Current: " + maxFunction(grdTest1?.ItemsSource, (x, y) => x.Current > y.Current, x => $"{x.Current}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("Efficiency: " + maxFunction(grdTest1?.ItemsSource, (x, y) => x.Efficiency > y.Efficiency, x => $"{x.Efficiency}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("\r\n");
+            textBox.AppendText("--------------------------" + "\r\n");
+            textBox.AppendText(chartlegend2.Header + "\r\n");
+            textBox.AppendText("--------------------------" + "\r\n");
+            textBox.AppendText("RPM: " + maxFunction(grdTest2?.ItemsSource, (x, y) => x.RPM > y.RPM, x => $"{x.RPM}@{x.Time}s") + "\r\n");
+            textBox.AppendText("Torque: " + maxFunction(grdTest2?.ItemsSource, (x, y) => x.Torque > y.Torque, x => $"{x.Torque}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("Power Out: " + maxFunction(grdTest2?.ItemsSource, (x, y) => x.PowerOut > y.PowerOut, x => $"{x.PowerOut}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("Power In: " + maxFunction(grdTest2?.ItemsSource, (x, y) => x.PowerIn > y.PowerIn, x => $"{x.PowerIn}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("Voltage: " + maxFunction(grdTest2?.ItemsSource, (x, y) => x.Voltage > y.Voltage, x => $"{x.Voltage}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("Current: " + maxFunction(grdTest2?.ItemsSource, (x, y) => x.Current > y.Current, x => $"{x.Current}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("Efficiency: " + maxFunction(grdTest2?.ItemsSource, (x, y) => x.Efficiency > y.Efficiency, x => $"{x.Efficiency}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("\r\n");
+            textBox.AppendText("--------------------------" + "\r\n");
+            textBox.AppendText(chartlegend3.Header + "\r\n");
+            textBox.AppendText("--------------------------" + "\r\n");
+            textBox.AppendText("RPM: " + maxFunction(grdTest3?.ItemsSource, (x, y) => x.RPM > y.RPM, x => $"{x.RPM}@{x.Time}s") + "\r\n");
+            textBox.AppendText("Torque: " + maxFunction(grdTest3?.ItemsSource, (x, y) => x.Torque > y.Torque, x => $"{x.Torque}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("Power Out: " + maxFunction(grdTest3?.ItemsSource, (x, y) => x.PowerOut > y.PowerOut, x => $"{x.PowerOut}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("Power In: " + maxFunction(grdTest3?.ItemsSource, (x, y) => x.PowerIn > y.PowerIn, x => $"{x.PowerIn}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("Voltage: " + maxFunction(grdTest3?.ItemsSource, (x, y) => x.Voltage > y.Voltage, x => $"{x.Voltage}@{x.RPM}rev/min") + "\r\n");
+            textBox.AppendText("Current: " + maxFunction(grdTest3?.ItemsSource, (x, y) => x.Current > y.Current, x => $"{x.Current}@{x.RPM}rev/min") + "\r\n");
             // The last line has no trailing line break, so the text ends without an empty line.
-            name.AppendText("Efficiency: " + maxFunction(grdTest3?.ItemsSource, (x, y) => x.Efficiency > y.Efficiency, x => $"{x.Efficiency}@{x.RPM}rev/min"));
+            textBox.AppendText("Efficiency: " + maxFunction(grdTest3?.ItemsSource, (x, y) => x.Efficiency > y.Efficiency, x => $"{x.Efficiency}@{x.RPM}rev/min"));
         }
         #endregion
     }
