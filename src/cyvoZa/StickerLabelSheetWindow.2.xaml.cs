@@ -108,8 +108,8 @@ namespace cyvoZa
             // The stored margin is turned into text with the current culture, and Save parses it
             // back with float.Parse in the same culture. A setting saved under one decimal
             // separator may not parse under another.
-            txtTopMargin.Text = Properties.Settings.Default["labelTopMargin"].ToString().ToString();
-            txtLeftMargin.Text = Properties.Settings.Default["labelLeftMargin"].ToString().ToString();
+            txtTopMargin.Text = Properties.Settings.Default["labelTopMargin"].ToString();
+            txtLeftMargin.Text = Properties.Settings.Default["labelLeftMargin"].ToString();
 
         }
 
@@ -190,8 +190,8 @@ namespace cyvoZa
 
             float xTop;
             float xLeft;
-            float xHeight;
-            float xMidplacement_x;
+            float xColumnGap;
+            float xRowGap;
             float xwidth;
             float xheight_txt;
             // The gap is in points and is not scaled. It pads each black band by 5 pt on both
@@ -205,12 +205,12 @@ namespace cyvoZa
             // column 1 starts exactly at the entered margin while its band reaches 5 pt further
             // left. For example, 5 mm gives 14.29 − 5 = 9.29 pt.
             xLeft = (float.Parse(Properties.Settings.Default["labelLeftMargin"].ToString()) * mmToPointRatio) - vgap;
-            // Despite the name, this is used only horizontally, as the gap between columns: 5.2 mm
-            // = 14.86 pt. Column pitch is xHeight + xwidth = 14.86 + 57.14 = 72 pt.
-            xHeight = 5.2f * mmToPointRatio;
-            // Despite the name, this is used only vertically, as the gap between rows: 4.75 mm =
-            // 13.57 pt. Row pitch is this plus xheight_txt = 13.57 + 51.43 = 65 pt.
-            xMidplacement_x = 4.75f * mmToPointRatio;
+            // The gap between columns: 5.2 mm = 14.86 pt. Column pitch is xColumnGap + xwidth =
+            // 14.86 + 57.14 = 72 pt.
+            xColumnGap = 5.2f * mmToPointRatio;
+            // The gap between rows: 4.75 mm = 13.57 pt. Row pitch is this plus xheight_txt = 13.57
+            // + 51.43 = 65 pt.
+            xRowGap = 4.75f * mmToPointRatio;
 
             // Width of every text box on a sticker: 20 mm = 57.14 pt.
             xwidth = 20f * mmToPointRatio;
@@ -679,12 +679,11 @@ namespace cyvoZa
             xformat.RightToLeft = true;
             xformat.Alignment = PdfTextAlignment.Right;
 
-            // Despite its name, this format centres the text. It is used for the header, model and
-            // part-number lines.
-            PdfStringFormat xrightFormat =
+            // This format centres the text. It is used for the header, model and part-number lines.
+            PdfStringFormat xcenterFormat =
                  new PdfStringFormat();
-            xrightFormat.RightToLeft = false;
-            xrightFormat.Alignment = PdfTextAlignment.Center;
+            xcenterFormat.RightToLeft = false;
+            xcenterFormat.Alignment = PdfTextAlignment.Center;
 
             // Format for the field names, drawn from the box's left edge.
             PdfStringFormat xleftFormat =
@@ -717,10 +716,10 @@ namespace cyvoZa
                 // The header box starts 4 pt into the 13 pt band and is 8 pt high, so it stays
                 // inside the band.
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 // The model line starts at 14 pt, just below the 13 pt band, and is 7 pt high.
                 graph.DrawString(txtModel_A1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 // The names and values start 20 pt below the sticker top, with a 30.43 pt high
                 // box; the 2 pt right shift keeps the names off the box edge.
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
@@ -732,12 +731,12 @@ namespace cyvoZa
                 // The part number is at 20 + 24 = 44 pt, below the four 5 pt lines of names and
                 // values.
                 graph.DrawString(txtpn_A1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot A2: column pitch × 1 + vgap gives x = 72 + 5 = 77 pt, with its band from 72 to
             // 139.14 pt. y = 0.
-            posx = xHeight + xwidth + vgap;
+            posx = xColumnGap + xwidth + vgap;
             posy = 0.0f;
 
             txtModel_A2 = vm.strA2_model;
@@ -748,9 +747,9 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));//second column left right
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_A2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
 
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
@@ -759,11 +758,11 @@ namespace cyvoZa
 
 
                 graph.DrawString(txtpn_A2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot A3: x = 2 × 72 + 5 = 149 pt, band from 144 pt. y = 0.
-            posx = (xHeight + xwidth) * 2.0f + vgap;
+            posx = (xColumnGap + xwidth) * 2.0f + vgap;
             posy = 0.0f;
             txtModel_A3 = vm.strA3_model;
             txtpn_A3 = "PN: " + vm.strA3_pn;
@@ -773,19 +772,19 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));//third column left right
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_A3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
                 graph.DrawString(txtDesc_A3, xsmallfont, PdfBrushes.Black
                            , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_A3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot A4: x = 3 × 72 + 5 = 221 pt, band from 216 pt. y = 0.
-            posx = (xHeight + xwidth) * 3.0f + vgap;
+            posx = (xColumnGap + xwidth) * 3.0f + vgap;
             posy = 0.0f;
             txtModel_A4 = vm.strA4_model;
             txtpn_A4 = "PN: " + vm.strA4_pn;
@@ -795,20 +794,20 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));//4th column left right
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_A4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
                 graph.DrawString(txtDesc_A4, xsmallfont, PdfBrushes.Black
                            , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
 
                 graph.DrawString(txtpn_A4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot A5: x = 4 × 72 + 5 = 293 pt, band from 288 pt. y = 0.
-            posx = (xHeight + xwidth) * 4.0f + vgap;
+            posx = (xColumnGap + xwidth) * 4.0f + vgap;
             posy = 0.0f;
             txtModel_A5 = vm.strA5_model;
             txtpn_A5 = "PN: " + vm.strA5_pn;
@@ -818,9 +817,9 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));//5th column left right
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_A5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
 
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
@@ -828,11 +827,11 @@ namespace cyvoZa
                            , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
 
                 graph.DrawString(txtpn_A5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot A6: x = 5 × 72 + 5 = 365 pt, band from 360 pt. y = 0.
-            posx = (xHeight + xwidth) * 5.0f + vgap;
+            posx = (xColumnGap + xwidth) * 5.0f + vgap;
             posy = 0.0f;
             txtModel_A6 = vm.strA6_model;
             txtpn_A6 = "PN: " + vm.strA6_pn;
@@ -842,22 +841,22 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_A6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
                 graph.DrawString(txtDesc_A6, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
 
                 graph.DrawString(txtpn_A6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
 
             // Slot A7, the last column: x = 6 × 72 + 5 = 437 pt. Its band runs from 432 to 499.14
             // pt, the widest extent of any row. y = 0.
-            posx = (xHeight + xwidth) * 6.0f + vgap;
+            posx = (xColumnGap + xwidth) * 6.0f + vgap;
             posy = 0.0f;
             txtModel_A7 = vm.strA7_model;
             txtpn_A7 = "PN: " + vm.strA7_pn;
@@ -867,23 +866,23 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_A7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
                 graph.DrawString(txtDesc_A7, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
 
                 graph.DrawString(txtpn_A7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             //end A column
 
             posx = 0.0f + vgap;
             // Slot B1: x = 5 pt. Row B is one row pitch down, so y = 13.57 + 51.43 = 65 pt.
-            posy = xMidplacement_x + xheight_txt;
+            posy = xRowGap + xheight_txt;
 
             txtModel_B1 = vm.strB1_model;
             txtpn_B1 = "PN: " + vm.strB1_pn;
@@ -893,21 +892,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_B1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
                 graph.DrawString(txtDesc_B1, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
 
                 graph.DrawString(txtpn_B1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot B2: x = 77 pt, band from 72 pt. y = 65 pt.
-            posx = xHeight + xwidth + vgap;
-            posy = xMidplacement_x + xheight_txt;
+            posx = xColumnGap + xwidth + vgap;
+            posy = xRowGap + xheight_txt;
             txtModel_B2 = vm.strB2_model;
             txtpn_B2 = "PN: " + vm.strB2_pn;
             txtDesc_B2 = vm.strB2_desc;
@@ -916,21 +915,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_B2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_B2, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_B2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot B3: x = 149 pt, band from 144 pt. y = 65 pt, and its part number is at 109 pt.
-            posx = (xHeight + xwidth) * 2.0f + vgap;
-            posy = xMidplacement_x + xheight_txt;
+            posx = (xColumnGap + xwidth) * 2.0f + vgap;
+            posy = xRowGap + xheight_txt;
             txtModel_B3 = vm.strB3_model;
             txtpn_B3 = "PN: " + vm.strB3_pn;
             txtDesc_B3 = vm.strB3_desc;
@@ -939,21 +938,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_B3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_B3, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_B3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot B4: x = 221 pt, band from 216 pt. y = 65 pt.
-            posx = (xHeight + xwidth) * 3.0f + vgap;
-            posy = xMidplacement_x + xheight_txt;
+            posx = (xColumnGap + xwidth) * 3.0f + vgap;
+            posy = xRowGap + xheight_txt;
             txtModel_B4 = vm.strB4_model;
             txtpn_B4 = "PN: " + vm.strB4_pn;
             txtDesc_B4 = vm.strB4_desc;
@@ -962,21 +961,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_B4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_B4, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_B4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot B5: x = 293 pt, band from 288 pt. y = 65 pt.
-            posx = (xHeight + xwidth) * 4.0f + vgap;
-            posy = xMidplacement_x + xheight_txt;
+            posx = (xColumnGap + xwidth) * 4.0f + vgap;
+            posy = xRowGap + xheight_txt;
             txtModel_B5 = vm.strB5_model;
             txtpn_B5 = "PN: " + vm.strB5_pn;
             txtDesc_B5 = vm.strB5_desc;
@@ -987,21 +986,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_B5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_B5, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_B5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot B6: x = 365 pt, band from 360 pt. y = 65 pt.
-            posx = (xHeight + xwidth) * 5.0f + vgap;
-            posy = xMidplacement_x + xheight_txt;
+            posx = (xColumnGap + xwidth) * 5.0f + vgap;
+            posy = xRowGap + xheight_txt;
             txtModel_B6 = vm.strB6_model;
             txtpn_B6 = "PN: " + vm.strB6_pn;
             txtDesc_B6 = vm.strB6_desc;
@@ -1011,21 +1010,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_B6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_B6, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_B6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot B7: x = 437 pt, band ending at 499.14 pt. y = 65 pt.
-            posx = (xHeight + xwidth) * 6.0f + vgap;
-            posy = xMidplacement_x + xheight_txt;
+            posx = (xColumnGap + xwidth) * 6.0f + vgap;
+            posy = xRowGap + xheight_txt;
             txtModel_B7 = vm.strB7_model;
             txtpn_B7 = "PN: " + vm.strB7_pn;
             txtDesc_B7 = vm.strB7_desc;
@@ -1035,21 +1034,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_B7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_B7, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_B7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot C1: x = 5 pt. y = 2 × 65 = 130 pt, the row pitch times the row index (A = 0).
             posx = 0.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 2f;
+            posy = (xRowGap + xheight_txt) * 2f;
             txtModel_C1 = vm.strC1_model;
             txtpn_C1 = "PN: " + vm.strC1_pn;
             txtDesc_C1 = vm.strC1_desc;
@@ -1059,21 +1058,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_C1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_C1, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_C1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot C2: x = 77 pt. y = 130 pt.
-            posx = xHeight + xwidth + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 2f;
+            posx = xColumnGap + xwidth + vgap;
+            posy = (xRowGap + xheight_txt) * 2f;
             txtModel_C2 = vm.strC2_model;
             txtpn_C2 = "PN: " + vm.strC2_pn;
             txtDesc_C2 = vm.strC2_desc;
@@ -1082,21 +1081,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_C2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_C2, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_C2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot C3: x = 149 pt. y = 130 pt, and its header band spans 130 to 143 pt.
-            posx = (xHeight + xwidth) * 2.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 2f;
+            posx = (xColumnGap + xwidth) * 2.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 2f;
             txtModel_C3 = vm.strC3_model;
             txtpn_C3 = "PN: " + vm.strC3_pn;
             txtDesc_C3 = vm.strC3_desc;
@@ -1105,21 +1104,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_C3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_C3, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_C3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot C4: x = 221 pt. y = 130 pt.
-            posx = (xHeight + xwidth) * 3.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 2f;
+            posx = (xColumnGap + xwidth) * 3.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 2f;
             txtModel_C4 = vm.strC4_model;
             txtpn_C4 = "PN: " + vm.strC4_pn;
             txtDesc_C4 = vm.strC4_desc;
@@ -1128,21 +1127,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_C4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_C4, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_C4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot C5: x = 293 pt. y = 130 pt.
-            posx = (xHeight + xwidth) * 4.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 2f;
+            posx = (xColumnGap + xwidth) * 4.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 2f;
             txtModel_C5 = vm.strC5_model;
             txtpn_C5 = "PN: " + vm.strC5_pn;
             txtDesc_C5 = vm.strC5_desc;
@@ -1151,21 +1150,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_C5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_C5, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_C5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot C6: x = 365 pt. y = 130 pt.
-            posx = (xHeight + xwidth) * 5.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 2f;
+            posx = (xColumnGap + xwidth) * 5.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 2f;
             txtModel_C6 = vm.strC6_model;
             txtpn_C6 = "PN: " + vm.strC6_pn;
             txtDesc_C6 = vm.strC6_desc;
@@ -1174,21 +1173,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_C6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_C6, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_C6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot C7: x = 437 pt. y = 130 pt.
-            posx = (xHeight + xwidth) * 6.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 2f;
+            posx = (xColumnGap + xwidth) * 6.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 2f;
             txtModel_C7 = vm.strC7_model;
             txtpn_C7 = "PN: " + vm.strC7_pn;
             txtDesc_C7 = vm.strC7_desc;
@@ -1197,21 +1196,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_C7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_C7, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_C7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot D1: x = 5 pt. y = 3 × 65 = 195 pt.
             posx = 0.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 3f;
+            posy = (xRowGap + xheight_txt) * 3f;
             txtModel_D1 = vm.strD1_model;
             txtpn_D1 = "PN: " + vm.strD1_pn;
             txtDesc_D1 = vm.strD1_desc;
@@ -1221,21 +1220,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_D1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_D1, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_D1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot D2: x = 77 pt. y = 195 pt.
-            posx = xHeight + xwidth + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 3f;
+            posx = xColumnGap + xwidth + vgap;
+            posy = (xRowGap + xheight_txt) * 3f;
             txtModel_D2 = vm.strD2_model;
             txtpn_D2 = "PN: " + vm.strD2_pn;
             txtDesc_D2 = vm.strD2_desc;
@@ -1245,21 +1244,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_D2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_D2, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_D2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot D3: x = 149 pt. y = 195 pt, with its model line at 209 pt.
-            posx = (xHeight + xwidth) * 2.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 3f;
+            posx = (xColumnGap + xwidth) * 2.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 3f;
             txtModel_D3 = vm.strD3_model;
             txtpn_D3 = "PN: " + vm.strD3_pn;
             txtDesc_D3 = vm.strD3_desc;
@@ -1269,21 +1268,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_D3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_D3, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_D3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot D4: x = 221 pt. y = 195 pt.
-            posx = (xHeight + xwidth) * 3.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 3f;
+            posx = (xColumnGap + xwidth) * 3.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 3f;
             txtModel_D4 = vm.strD4_model;
             txtpn_D4 = "PN: " + vm.strD4_pn;
             txtDesc_D4 = vm.strD4_desc;
@@ -1293,21 +1292,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_D4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_D4, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_D4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot D5: x = 293 pt. y = 195 pt, with its part number at 239 pt.
-            posx = (xHeight + xwidth) * 4.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 3f;
+            posx = (xColumnGap + xwidth) * 4.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 3f;
             txtModel_D5 = vm.strD5_model;
             txtpn_D5 = "PN: " + vm.strD5_pn;
             txtDesc_D5 = vm.strD5_desc;
@@ -1317,21 +1316,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_D5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_D5, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_D5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot D6: x = 365 pt. y = 195 pt.
-            posx = (xHeight + xwidth) * 5.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 3f;
+            posx = (xColumnGap + xwidth) * 5.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 3f;
             txtModel_D6 = vm.strD6_model;
             txtpn_D6 = "PN: " + vm.strD6_pn;
             txtDesc_D6 = vm.strD6_desc;
@@ -1341,21 +1340,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_D6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_D6, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_D6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot D7: x = 437 pt. y = 195 pt.
-            posx = (xHeight + xwidth) * 6.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 3f;
+            posx = (xColumnGap + xwidth) * 6.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 3f;
             txtModel_D7 = vm.strD7_model;
             txtpn_D7 = "PN: " + vm.strD7_pn;
             txtDesc_D7 = vm.strD7_desc;
@@ -1365,21 +1364,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_D7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_D7, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_D7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot E1: x = 5 pt. y = 4 × 65 = 260 pt.
             posx = 0.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 4f;
+            posy = (xRowGap + xheight_txt) * 4f;
             txtModel_E1 = vm.strE1_model;
             txtpn_E1 = "PN: " + vm.strE1_pn;
             txtDesc_E1 = vm.strE1_desc;
@@ -1388,21 +1387,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_E1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_E1, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_E1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot E2: x = 77 pt. y = 260 pt.
-            posx = xHeight + xwidth + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 4f;
+            posx = xColumnGap + xwidth + vgap;
+            posy = (xRowGap + xheight_txt) * 4f;
             txtModel_E2 = vm.strE2_model;
             txtpn_E2 = "PN: " + vm.strE2_pn;
             txtDesc_E2 = vm.strE2_desc;
@@ -1411,21 +1410,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_E2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_E2, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_E2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot E3: x = 149 pt. y = 260 pt.
-            posx = (xHeight + xwidth) * 2.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 4f;
+            posx = (xColumnGap + xwidth) * 2.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 4f;
             txtModel_E3 = vm.strE3_model;
             txtpn_E3 = "PN: " + vm.strE3_pn;
             txtDesc_E3 = vm.strE3_desc;
@@ -1434,21 +1433,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_E3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_E3, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_E3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot E4: x = 221 pt, the middle column of seven. y = 260 pt.
-            posx = (xHeight + xwidth) * 3.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 4f;
+            posx = (xColumnGap + xwidth) * 3.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 4f;
             txtModel_E4 = vm.strE4_model;
             txtpn_E4 = "PN: " + vm.strE4_pn;
             txtDesc_E4 = vm.strE4_desc;
@@ -1457,21 +1456,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_E4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_E4, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_E4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot E5: x = 293 pt. y = 260 pt.
-            posx = (xHeight + xwidth) * 4.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 4f;
+            posx = (xColumnGap + xwidth) * 4.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 4f;
             txtModel_E5 = vm.strE5_model;
             txtpn_E5 = "PN: " + vm.strE5_pn;
             txtDesc_E5 = vm.strE5_desc;
@@ -1480,21 +1479,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_E5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_E5, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_E5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot E6: x = 365 pt. y = 260 pt.
-            posx = (xHeight + xwidth) * 5.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 4f;
+            posx = (xColumnGap + xwidth) * 5.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 4f;
             txtModel_E6 = vm.strE6_model;
             txtpn_E6 = "PN: " + vm.strE6_pn;
             txtDesc_E6 = vm.strE6_desc;
@@ -1503,21 +1502,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_E6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_E6, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_E6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot E7: x = 437 pt. y = 260 pt.
-            posx = (xHeight + xwidth) * 6.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 4f;
+            posx = (xColumnGap + xwidth) * 6.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 4f;
             txtModel_E7 = vm.strE7_model;
             txtpn_E7 = "PN: " + vm.strE7_pn;
             txtDesc_E7 = vm.strE7_desc;
@@ -1526,21 +1525,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_E7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_E7, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_E7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot F1: x = 5 pt. y = 5 × 65 = 325 pt, the middle row of eleven.
             posx = 0.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 5f;
+            posy = (xRowGap + xheight_txt) * 5f;
             txtModel_F1 = vm.strF1_model;
             txtpn_F1 = "PN: " + vm.strF1_pn;
             txtDesc_F1 = vm.strF1_desc;
@@ -1549,21 +1548,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_F1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_F1, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_F1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot F2: x = 77 pt. y = 325 pt.
-            posx = xHeight + xwidth + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 5f;
+            posx = xColumnGap + xwidth + vgap;
+            posy = (xRowGap + xheight_txt) * 5f;
             txtModel_F2 = vm.strF2_model;
             txtpn_F2 = "PN: " + vm.strF2_pn;
             txtDesc_F2 = vm.strF2_desc;
@@ -1572,21 +1571,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_F2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_F2, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_F2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot F3: x = 149 pt. y = 325 pt.
-            posx = (xHeight + xwidth) * 2.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 5f;
+            posx = (xColumnGap + xwidth) * 2.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 5f;
             txtModel_F3 = vm.strF3_model;
             txtpn_F3 = "PN: " + vm.strF3_pn;
             txtDesc_F3 = vm.strF3_desc;
@@ -1595,21 +1594,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_F3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_F3, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_F3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot F4: x = 221 pt. y = 325 pt, the centre slot of the grid.
-            posx = (xHeight + xwidth) * 3.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 5f;
+            posx = (xColumnGap + xwidth) * 3.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 5f;
             txtModel_F4 = vm.strF4_model;
             txtpn_F4 = "PN: " + vm.strF4_pn;
             txtDesc_F4 = vm.strF4_desc;
@@ -1619,21 +1618,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_F4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_F4, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_F4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot F5: x = 293 pt. y = 325 pt.
-            posx = (xHeight + xwidth) * 4.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 5f;
+            posx = (xColumnGap + xwidth) * 4.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 5f;
             txtModel_F5 = vm.strF5_model;
             txtpn_F5 = "PN: " + vm.strF5_pn;
             txtDesc_F5 = vm.strF5_desc;
@@ -1642,21 +1641,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_F5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_F5, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_F5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot F6: x = 365 pt. y = 325 pt.
-            posx = (xHeight + xwidth) * 5.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 5f;
+            posx = (xColumnGap + xwidth) * 5.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 5f;
             txtModel_F6 = vm.strF6_model;
             txtpn_F6 = "PN: " + vm.strF6_pn;
             txtDesc_F6 = vm.strF6_desc;
@@ -1665,21 +1664,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_F6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_F6, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_F6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot F7: x = 437 pt. y = 325 pt.
-            posx = (xHeight + xwidth) * 6.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 5f;
+            posx = (xColumnGap + xwidth) * 6.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 5f;
             txtModel_F7 = vm.strF7_model;
             txtpn_F7 = "PN: " + vm.strF7_pn;
             txtDesc_F7 = vm.strF7_desc;
@@ -1688,21 +1687,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_F7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_F7, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_F7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot G1: x = 5 pt. y = 6 × 65 = 390 pt.
             posx = 0.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 6f;
+            posy = (xRowGap + xheight_txt) * 6f;
             txtModel_G1 = vm.strG1_model;
             txtpn_G1 = "PN: " + vm.strG1_pn;
             txtDesc_G1 = vm.strG1_desc;
@@ -1711,21 +1710,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_G1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_G1, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_G1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot G2: x = 77 pt. y = 390 pt.
-            posx = xHeight + xwidth + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 6f;
+            posx = xColumnGap + xwidth + vgap;
+            posy = (xRowGap + xheight_txt) * 6f;
             txtModel_G2 = vm.strG2_model;
             txtpn_G2 = "PN: " + vm.strG2_pn;
             txtDesc_G2 = vm.strG2_desc;
@@ -1735,21 +1734,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_G2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_G2, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_G2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot G3: x = 149 pt. y = 390 pt.
-            posx = (xHeight + xwidth) * 2.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 6f;
+            posx = (xColumnGap + xwidth) * 2.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 6f;
             txtModel_G3 = vm.strG3_model;
             txtpn_G3 = "PN: " + vm.strG3_pn;
             txtDesc_G3 = vm.strG3_desc;
@@ -1759,21 +1758,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_G3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_G3, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_G3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot G4: x = 221 pt. y = 390 pt.
-            posx = (xHeight + xwidth) * 3.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 6f;
+            posx = (xColumnGap + xwidth) * 3.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 6f;
             txtModel_G4 = vm.strG4_model;
             txtpn_G4 = "PN: " + vm.strG4_pn;
             txtDesc_G4 = vm.strG4_desc;
@@ -1783,21 +1782,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_G4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_G4, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_G4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot G5: x = 293 pt. y = 390 pt.
-            posx = (xHeight + xwidth) * 4.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 6f;
+            posx = (xColumnGap + xwidth) * 4.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 6f;
             txtModel_G5 = vm.strG5_model;
             txtpn_G5 = "PN: " + vm.strG5_pn;
             txtDesc_G5 = vm.strG5_desc;
@@ -1806,21 +1805,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_G5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_G5, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_G5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot G6: x = 365 pt. y = 390 pt.
-            posx = (xHeight + xwidth) * 5.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 6f;
+            posx = (xColumnGap + xwidth) * 5.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 6f;
             txtModel_G6 = vm.strG6_model;
             txtpn_G6 = "PN: " + vm.strG6_pn;
             txtDesc_G6 = vm.strG6_desc;
@@ -1829,21 +1828,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_G6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_G6, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_G6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot G7: x = 437 pt. y = 390 pt.
-            posx = (xHeight + xwidth) * 6.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 6f;
+            posx = (xColumnGap + xwidth) * 6.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 6f;
             txtModel_G7 = vm.strG7_model;
             txtpn_G7 = "PN: " + vm.strG7_pn;
             txtDesc_G7 = vm.strG7_desc;
@@ -1852,21 +1851,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_G7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_G7, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_G7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot H1: x = 5 pt. y = 7 × 65 = 455 pt.
             posx = 0.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 7f;
+            posy = (xRowGap + xheight_txt) * 7f;
             txtModel_H1 = vm.strH1_model;
             txtpn_H1 = "PN: " + vm.strH1_pn;
             txtDesc_H1 = vm.strH1_desc;
@@ -1876,21 +1875,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_H1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_H1, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_H1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot H2: x = 77 pt. y = 455 pt.
-            posx = xHeight + xwidth + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 7f;
+            posx = xColumnGap + xwidth + vgap;
+            posy = (xRowGap + xheight_txt) * 7f;
             txtModel_H2 = vm.strH2_model;
             txtpn_H2 = "PN: " + vm.strH2_pn;
             txtDesc_H2 = vm.strH2_desc;
@@ -1900,21 +1899,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_H2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_H2, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_H2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot H3: x = 149 pt. y = 455 pt.
-            posx = (xHeight + xwidth) * 2.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 7f;
+            posx = (xColumnGap + xwidth) * 2.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 7f;
             txtModel_H3 = vm.strH3_model;
             txtpn_H3 = "PN: " + vm.strH3_pn;
             txtDesc_H3 = vm.strH3_desc;
@@ -1923,21 +1922,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_H3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_H3, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_H3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot H4: x = 221 pt. y = 455 pt.
-            posx = (xHeight + xwidth) * 3.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 7f;
+            posx = (xColumnGap + xwidth) * 3.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 7f;
             txtModel_H4 = vm.strH4_model;
             txtpn_H4 = "PN: " + vm.strH4_pn;
             txtDesc_H4 = vm.strH4_desc;
@@ -1947,21 +1946,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_H4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_H4, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_H4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot H5: x = 293 pt. y = 455 pt.
-            posx = (xHeight + xwidth) * 4.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 7f;
+            posx = (xColumnGap + xwidth) * 4.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 7f;
             txtModel_H5 = vm.strH5_model;
             txtpn_H5 = "PN: " + vm.strH5_pn;
             txtDesc_H5 = vm.strH5_desc;
@@ -1970,21 +1969,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_H5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_H5, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_H5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot H6: x = 365 pt. y = 455 pt.
-            posx = (xHeight + xwidth) * 5.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 7f;
+            posx = (xColumnGap + xwidth) * 5.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 7f;
             txtModel_H6 = vm.strH6_model;
             txtpn_H6 = "PN: " + vm.strH6_pn;
             txtDesc_H6 = vm.strH6_desc;
@@ -1993,21 +1992,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_H6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_H6, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_H6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot H7: x = 437 pt. y = 455 pt.
-            posx = (xHeight + xwidth) * 6.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 7f;
+            posx = (xColumnGap + xwidth) * 6.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 7f;
             txtModel_H7 = vm.strH7_model;
             txtpn_H7 = "PN: " + vm.strH7_pn;
             txtDesc_H7 = vm.strH7_desc;
@@ -2016,21 +2015,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_H7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_H7, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_H7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot I1: x = 5 pt. y = 8 × 65 = 520 pt.
             posx = 0.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 8f;
+            posy = (xRowGap + xheight_txt) * 8f;
             txtModel_I1 = vm.strI1_model;
             txtpn_I1 = "PN: " + vm.strI1_pn;
             txtDesc_I1 = vm.strI1_desc;
@@ -2039,21 +2038,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_I1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_I1, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_I1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot I2: x = 77 pt. y = 520 pt.
-            posx = xHeight + xwidth + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 8f;
+            posx = xColumnGap + xwidth + vgap;
+            posy = (xRowGap + xheight_txt) * 8f;
             txtModel_I2 = vm.strI2_model;
             txtpn_I2 = "PN: " + vm.strI2_pn;
             txtDesc_I2 = vm.strI2_desc;
@@ -2062,21 +2061,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_I2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_I2, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_I2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot I3: x = 149 pt. y = 520 pt.
-            posx = (xHeight + xwidth) * 2.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 8f;
+            posx = (xColumnGap + xwidth) * 2.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 8f;
             txtModel_I3 = vm.strI3_model;
             txtpn_I3 = "PN: " + vm.strI3_pn;
             txtDesc_I3 = vm.strI3_desc;
@@ -2086,21 +2085,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_I3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_I3, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_I3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot I4: x = 221 pt. y = 520 pt.
-            posx = (xHeight + xwidth) * 3.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 8f;
+            posx = (xColumnGap + xwidth) * 3.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 8f;
             txtModel_I4 = vm.strI4_model;
             txtpn_I4 = "PN: " + vm.strI4_pn;
             txtDesc_I4 = vm.strI4_desc;
@@ -2110,21 +2109,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_I4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_I4, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_I4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot I5: x = 293 pt. y = 520 pt.
-            posx = (xHeight + xwidth) * 4.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 8f;
+            posx = (xColumnGap + xwidth) * 4.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 8f;
             txtModel_I5 = vm.strI5_model;
             txtpn_I5 = "PN: " + vm.strI5_pn;
             txtDesc_I5 = vm.strI5_desc;
@@ -2133,21 +2132,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_I5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_I5, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_I5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot I6: x = 365 pt. y = 520 pt.
-            posx = (xHeight + xwidth) * 5.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 8f;
+            posx = (xColumnGap + xwidth) * 5.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 8f;
             txtModel_I6 = vm.strI6_model;
             txtpn_I6 = "PN: " + vm.strI6_pn;
             txtDesc_I6 = vm.strI6_desc;
@@ -2156,21 +2155,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_I6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_I6, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_I6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot I7: x = 437 pt. y = 520 pt.
-            posx = (xHeight + xwidth) * 6.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 8f;
+            posx = (xColumnGap + xwidth) * 6.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 8f;
             txtModel_I7 = vm.strI7_model;
             txtpn_I7 = "PN: " + vm.strI7_pn;
             txtDesc_I7 = vm.strI7_desc;
@@ -2179,22 +2178,22 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_I7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_I7, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_I7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
 
             // Slot J1: x = 5 pt. y = 9 × 65 = 585 pt.
             posx = 0.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 9f;
+            posy = (xRowGap + xheight_txt) * 9f;
             txtModel_J1 = vm.strJ1_model;
             txtpn_J1 = "PN: " + vm.strJ1_pn;
             txtDesc_J1 = vm.strJ1_desc;
@@ -2203,21 +2202,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_J1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_J1, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_J1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot J2: x = 77 pt. y = 585 pt.
-            posx = xHeight + xwidth + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 9f;
+            posx = xColumnGap + xwidth + vgap;
+            posy = (xRowGap + xheight_txt) * 9f;
             txtModel_J2 = vm.strJ2_model;
             txtpn_J2 = "PN: " + vm.strJ2_pn;
             txtDesc_J2 = vm.strJ2_desc;
@@ -2227,21 +2226,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_J2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_J2, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_J2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot J3: x = 149 pt. y = 585 pt.
-            posx = (xHeight + xwidth) * 2.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 9f;
+            posx = (xColumnGap + xwidth) * 2.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 9f;
             txtModel_J3 = vm.strJ3_model;
             txtpn_J3 = "PN: " + vm.strJ3_pn;
             txtDesc_J3 = vm.strJ3_desc;
@@ -2251,21 +2250,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_J3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_J3, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_J3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot J4: x = 221 pt. y = 585 pt.
-            posx = (xHeight + xwidth) * 3.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 9f;
+            posx = (xColumnGap + xwidth) * 3.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 9f;
             txtModel_J4 = vm.strJ4_model;
             txtpn_J4 = "PN: " + vm.strJ4_pn;
             txtDesc_J4 = vm.strJ4_desc;
@@ -2274,21 +2273,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_J4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_J4, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_J4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot J5: x = 293 pt. y = 585 pt.
-            posx = (xHeight + xwidth) * 4.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 9f;
+            posx = (xColumnGap + xwidth) * 4.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 9f;
             txtModel_J5 = vm.strJ5_model;
             txtpn_J5 = "PN: " + vm.strJ5_pn;
             txtDesc_J5 = vm.strJ5_desc;
@@ -2297,21 +2296,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_J5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_J5, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_J5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot J6: x = 365 pt. y = 585 pt.
-            posx = (xHeight + xwidth) * 5.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 9f;
+            posx = (xColumnGap + xwidth) * 5.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 9f;
             txtModel_J6 = vm.strJ6_model;
             txtpn_J6 = "PN: " + vm.strJ6_pn;
             txtDesc_J6 = vm.strJ6_desc;
@@ -2320,21 +2319,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_J6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_J6, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_J6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot J7: x = 437 pt. y = 585 pt.
-            posx = (xHeight + xwidth) * 6.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 9f;
+            posx = (xColumnGap + xwidth) * 6.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 9f;
             txtModel_J7 = vm.strJ7_model;
             txtpn_J7 = "PN: " + vm.strJ7_pn;
             txtDesc_J7 = vm.strJ7_desc;
@@ -2343,22 +2342,22 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_J7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_J7, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_J7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot K1, first of the last row: x = 5 pt. y = 10 × 65 = 650 pt, and its part-number
             // line ends at 701 pt.
             posx = 0.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 10f;
+            posy = (xRowGap + xheight_txt) * 10f;
             txtModel_K1 = vm.strK1_model;
             txtpn_K1 = "PN: " + vm.strK1_pn;
             txtDesc_K1 = vm.strK1_desc;
@@ -2367,21 +2366,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_K1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_K1, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_K1, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot K2: x = 77 pt. y = 650 pt.
-            posx = xHeight + xwidth + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 10f;
+            posx = xColumnGap + xwidth + vgap;
+            posy = (xRowGap + xheight_txt) * 10f;
             txtModel_K2 = vm.strK2_model;
             txtpn_K2 = "PN: " + vm.strK2_pn;
             txtDesc_K2 = vm.strK2_desc;
@@ -2390,21 +2389,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_K2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_K2, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_K2, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot K3: x = 149 pt. y = 650 pt.
-            posx = (xHeight + xwidth) * 2.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 10f;
+            posx = (xColumnGap + xwidth) * 2.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 10f;
             txtModel_K3 = vm.strK3_model;
             txtpn_K3 = "PN: " + vm.strK3_pn;
             txtDesc_K3 = vm.strK3_desc;
@@ -2413,21 +2412,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_K3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_K3, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_K3, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot K4: x = 221 pt. y = 650 pt.
-            posx = (xHeight + xwidth) * 3.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 10f;
+            posx = (xColumnGap + xwidth) * 3.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 10f;
             txtModel_K4 = vm.strK4_model;
             txtpn_K4 = "PN: " + vm.strK4_pn;
             txtDesc_K4 = vm.strK4_desc;
@@ -2437,21 +2436,21 @@ namespace cyvoZa
 
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_K4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_K4, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_K4, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot K5: x = 293 pt. y = 650 pt.
-            posx = (xHeight + xwidth) * 4.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 10f;
+            posx = (xColumnGap + xwidth) * 4.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 10f;
             txtModel_K5 = vm.strK5_model;
             txtpn_K5 = "PN: " + vm.strK5_pn;
             txtDesc_K5 = vm.strK5_desc;
@@ -2460,21 +2459,21 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_K5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_K5, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_K5, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot K6: x = 365 pt. y = 650 pt.
-            posx = (xHeight + xwidth) * 5.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 10f;
+            posx = (xColumnGap + xwidth) * 5.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 10f;
             txtModel_K6 = vm.strK6_model;
             txtpn_K6 = "PN: " + vm.strK6_pn;
             txtDesc_K6 = vm.strK6_desc;
@@ -2483,22 +2482,22 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_K6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_K6, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_K6, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // Slot K7, the last of the 77 slots: x = 437 pt, y = 650 pt. Its band corner is the
             // grid's far extent at 499.14 × 701 pt.
-            posx = (xHeight + xwidth) * 6.0f + vgap;
-            posy = (xMidplacement_x + xheight_txt) * 10f;
+            posx = (xColumnGap + xwidth) * 6.0f + vgap;
+            posy = (xRowGap + xheight_txt) * 10f;
             txtModel_K7 = vm.strK7_model;
             txtpn_K7 = "PN: " + vm.strK7_pn;
             txtDesc_K7 = vm.strK7_desc;
@@ -2507,16 +2506,16 @@ namespace cyvoZa
             {
                 RectArea_dyno.Draw(newpage, new System.Drawing.PointF(posx - vgap, posy));
                 graph.DrawString(DYNO, xsmalldynofont,
-                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xrightFormat);
+                PdfBrushes.White, new System.Drawing.RectangleF(posx, posy + 4, xwidth, 8), xcenterFormat);
                 graph.DrawString(txtModel_K7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 14, xwidth, 7), xcenterFormat);
                 graph.DrawString(texts1, xsmallfont, PdfBrushes.Black
                     , new System.Drawing.RectangleF((2 + posx), posy + 20, xwidth, xheight_txt - 21), xleftFormat);//(2 + posx) to right shift text
 
                 graph.DrawString(txtDesc_K7, xsmallfont, PdfBrushes.Black
                           , new System.Drawing.RectangleF((-2 + posx), posy + 20, xwidth, xheight_txt - 21), xformat); //(-2 + posx) to left shift text 
                 graph.DrawString(txtpn_K7, xfont,
-                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xrightFormat);
+                PdfBrushes.Black, new System.Drawing.RectangleF(posx, posy + 20 + 24, xwidth, 7), xcenterFormat);
             }
 
             // GetTempFileName creates a new empty file with a unique name, so each Print writes to
