@@ -14,7 +14,7 @@ namespace LabelSticker
     public class DbClass
     {
         private string strsql;
-        private string Con;
+        private string connectionString;
         private OleDbConnection CN;
 
         /// <summary>
@@ -29,8 +29,8 @@ namespace LabelSticker
             {
                 // The ACE 12.0 OLE DB provider is what opens the .accdb format, so the Access
                 // Database Engine must be installed.
-                Con = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + database_path + "\\db.accdb";
-                CN = new OleDbConnection(Con);
+                connectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + database_path + "\\db.accdb";
+                CN = new OleDbConnection(connectionString);
                 try
                 {
                     CN.Open();

@@ -480,22 +480,22 @@ namespace cyvoZa
                             // because its "id" never equals a numeric id.
                             if (line.Contains("|"))
                             {
-                                string[] lines = line.Split('|');
-                                if (lines[0].Equals(txtChartID.Text))
+                                string[] fields = line.Split('|');
+                                if (fields[0].Equals(txtChartID.Text))
                                 {
-                                    lines[1] = cmbChartType.Text;
-                                    lines[2] = cmbX.SelectedIndex.ToString();
-                                    lines[3] = txtXlbl.Text;
-                                    lines[4] = cmbY1.SelectedIndex.ToString();
-                                    lines[5] = txtY1lbl.Text;
-                                    lines[6] = cmbY2.SelectedIndex.ToString();
-                                    lines[7] = txtY2lbl.Text;
-                                    lines[8] = cmbY3.SelectedIndex.ToString();
-                                    lines[9] = txtY3lbl.Text;
-                                    lines[10] = cmbY4.SelectedIndex.ToString();
-                                    lines[11] = txtY4lbl.Text;
-                                    lines[12] = cmbStack.SelectedIndex.ToString();
-                                    line = string.Join("|", lines);
+                                    fields[1] = cmbChartType.Text;
+                                    fields[2] = cmbX.SelectedIndex.ToString();
+                                    fields[3] = txtXlbl.Text;
+                                    fields[4] = cmbY1.SelectedIndex.ToString();
+                                    fields[5] = txtY1lbl.Text;
+                                    fields[6] = cmbY2.SelectedIndex.ToString();
+                                    fields[7] = txtY2lbl.Text;
+                                    fields[8] = cmbY3.SelectedIndex.ToString();
+                                    fields[9] = txtY3lbl.Text;
+                                    fields[10] = cmbY4.SelectedIndex.ToString();
+                                    fields[11] = txtY4lbl.Text;
+                                    fields[12] = cmbStack.SelectedIndex.ToString();
+                                    line = string.Join("|", fields);
                                 }
                             }
                             csv.Add(line);
@@ -543,22 +543,22 @@ namespace cyvoZa
                             {
                                 if (line.Contains("|"))
                                 {
-                                    string[] lines = line.Split('|');
-                                    if (lines[0].Equals("id"))
+                                    string[] fields = line.Split('|');
+                                    if (fields[0].Equals("id"))
                                     {
                                         csv.Add(line);
                                     }
                                     else
                                     {
                                         
-                                        if (!lines[0].Equals(txtChartID.Text))
+                                        if (!fields[0].Equals(txtChartID.Text))
                                         {
                                             // Surviving rows are renumbered from 0 so that id
                                             // stays equal to combo index, which selectRecord and
                                             // the new-record id both depend on. The header row is
                                             // kept as is, and lines without '|' are dropped.
-                                            lines[0] = count.ToString();
-                                            line = string.Join("|", lines);
+                                            fields[0] = count.ToString();
+                                            line = string.Join("|", fields);
                                             csv.Add(line); 
                                             count += 1;
                                         }

@@ -58,9 +58,9 @@ namespace cyvoZa
                 if (cmdDisconnect.IsVisible)//disconnect the dyno
                     disconnectDynoSettings();
 
-                var f2 = new MainWindow();
-                f2.connectDyno();
-                f2.Show();
+                var mainWindow = new MainWindow();
+                mainWindow.connectDyno();
+                mainWindow.Show();
                 Cursor = System.Windows.Input.Cursors.Arrow;
             }
             else
@@ -69,10 +69,10 @@ namespace cyvoZa
                 if (cmdDisconnect.IsVisible)//disconnect the dyno
                     disconnectDynoSettings();
 
-                var f2 = new MainWindow();
+                var mainWindow = new MainWindow();
                 // A null path also passes this check and is handed to OpenTempFile.
-                if (tempFilePath != "") f2.OpenTempFile(tempFilePath);
-                f2.Show();
+                if (tempFilePath != "") mainWindow.OpenTempFile(tempFilePath);
+                mainWindow.Show();
                 Cursor = System.Windows.Input.Cursors.Arrow;
             }
         }

@@ -235,38 +235,38 @@ namespace LabelSticker.ViewModels
         /// </summary>
         private string Validation()
         {
-            string sqlCondition = "";
+            string errors = "";
 
             if (SerialNo == "" || SerialNo == null)
             {
-                sqlCondition = sqlCondition + "\nSerial No should be entered";
+                errors = errors + "\nSerial No should be entered";
             }
             if (SelectedModel <= 0)
             {
-                sqlCondition = sqlCondition + "\nModel must be selected";
+                errors = errors + "\nModel must be selected";
             }
             if (SelectedType <= 0)
             {
-                sqlCondition = sqlCondition + "\nType must be selected";
+                errors = errors + "\nType must be selected";
             }
             if (RPM == "" || RPM == null)
             {
-                sqlCondition = sqlCondition + "\nRPM should be entered";
+                errors = errors + "\nRPM should be entered";
             }
             if (Power == "" || Power == null)
             {
-                sqlCondition = sqlCondition + "\nPower should be entered";
+                errors = errors + "\nPower should be entered";
             }
             if (Torque == "" || Torque == null)
             {
-                sqlCondition = sqlCondition + "\nTorque should be entered";
+                errors = errors + "\nTorque should be entered";
             }
             if (PN == "" || PN == null)
             {
-                sqlCondition = sqlCondition + "\nPN should be entered";
+                errors = errors + "\nPN should be entered";
             }
 
-            return sqlCondition;
+            return errors;
         }
         #endregion
 
