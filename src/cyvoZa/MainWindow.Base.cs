@@ -147,7 +147,7 @@ namespace cyvoZa
                     try
                     {
                         // Data[0] recieved needs to be rounded off
-                        float roundtest = float.Parse(data[0].ToString(), CultureInfo.InvariantCulture);
+                        float roundtest = float.Parse(data[0], CultureInfo.InvariantCulture);
                         // Field 0 is rounded to a whole number before anything reads it. For
                         // example "123.6" becomes "124". Math.Round rounds midpoints to even, so
                         // "2.5" becomes "2". The ratio gauges and the data[11] formula below use
@@ -903,9 +903,9 @@ namespace cyvoZa
 
                     // PWMtoPololu scales by 4, so a neutral of 1500 is sent as 6000.
                     // Convert.ToUInt16 rounds, and a result above 65535 throws.
-                    usc.setTarget((byte)0, Convert.ToUInt16(PWMtoPololu(throttleval)));
-                    usc.setSpeed((byte)0, Convert.ToUInt16(txtPololuSpeed.Text));
-                    usc.setAcceleration((byte)0, Convert.ToUInt16(txtPololuAcceleration.Text));
+                    usc.setTarget(0, Convert.ToUInt16(PWMtoPololu(throttleval)));
+                    usc.setSpeed(0, Convert.ToUInt16(txtPololuSpeed.Text));
+                    usc.setAcceleration(0, Convert.ToUInt16(txtPololuAcceleration.Text));
 
                     return;
                 }
@@ -936,7 +936,7 @@ namespace cyvoZa
                         PololuLog("Throttle Board: Disconnecting...");
                         float throttleneutral = float.Parse(Settings.Default["PololuNeutral"].ToString());
 
-                        usc.setTarget((byte)0, Convert.ToUInt16(PWMtoPololu(throttleneutral)));
+                        usc.setTarget(0, Convert.ToUInt16(PWMtoPololu(throttleneutral)));
                         // Setting the slider raises sliderThrottle_ValueChanged while btnStop is
                         // still enabled, so the neutral target is sent once more before
                         // PololuDisconnect disables btnStop.
@@ -1074,7 +1074,7 @@ namespace cyvoZa
 
                 float throttleval = float.Parse(sliderThrottle.Value.ToString());
 
-                usc.setTarget((byte)0, Convert.ToUInt16(PWMtoPololu(throttleval)));
+                usc.setTarget(0, Convert.ToUInt16(PWMtoPololu(throttleval)));
             }
 
 
@@ -1098,7 +1098,7 @@ namespace cyvoZa
             float neutralBrake = float.Parse(Properties.Settings.Default["PololuNeutral"].ToString());
             // Setting the slider below this raises ValueChanged, which sends the same target again
             // if btnStop is enabled.
-            usc.setTarget((byte)0, Convert.ToUInt16(PWMtoPololu(neutralBrake)));
+            usc.setTarget(0, Convert.ToUInt16(PWMtoPololu(neutralBrake)));
             sliderThrottle.Value = neutralBrake;
 
             LogData = false;
@@ -1159,7 +1159,7 @@ namespace cyvoZa
             float neutralBrake = 1500;
             // These fixed calibration points only move the sliders. Nothing is stored until Save
             // is pressed.
-            usc.setTarget((byte)0, Convert.ToUInt16(PWMtoPololu(neutralBrake)));
+            usc.setTarget(0, Convert.ToUInt16(PWMtoPololu(neutralBrake)));
             sliderThrottle.Value = neutralBrake;
             sliderNeutral.Value = neutralBrake;
 
@@ -1171,7 +1171,7 @@ namespace cyvoZa
             // narrower than this value, ValueChanged then sends the clamped value, which replaces
             // this target.
             float fullthrottle = 2000;
-            usc.setTarget((byte)0, Convert.ToUInt16(PWMtoPololu(fullthrottle)));
+            usc.setTarget(0, Convert.ToUInt16(PWMtoPololu(fullthrottle)));
             sliderThrottle.Value = fullthrottle;
             sliderFullThrottle.Value = fullthrottle;
 
@@ -1181,7 +1181,7 @@ namespace cyvoZa
         {
             // The same clamping applies against the saved full-brake Minimum.
             float fullbrake = 992;
-            usc.setTarget((byte)0, Convert.ToUInt16(PWMtoPololu(fullbrake)));
+            usc.setTarget(0, Convert.ToUInt16(PWMtoPololu(fullbrake)));
             sliderThrottle.Value = fullbrake;
             sliderFullBrake.Value = fullbrake;
         }

@@ -24,7 +24,7 @@ namespace cyvoZa
             // another test is negative.
             if (list == null || !list.Any())
             {
-                return min = 0;
+                return 0;
             }
             switch (val)
             {

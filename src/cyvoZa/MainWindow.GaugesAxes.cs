@@ -89,8 +89,8 @@ namespace cyvoZa
 
             txtTrannyRatio1.Text = Properties.Settings.Default["TrannyRatio1"].ToString();
             txtTrannyRatio2.Text = Properties.Settings.Default["TrannyRatio2"].ToString();
-            _TrannyRatio1 = (float)float.Parse(Properties.Settings.Default["TrannyRatio1"].ToString());
-            _TrannyRatio2 = (float)float.Parse(Properties.Settings.Default["TrannyRatio2"].ToString());
+            _TrannyRatio1 = float.Parse(Properties.Settings.Default["TrannyRatio1"].ToString());
+            _TrannyRatio2 = float.Parse(Properties.Settings.Default["TrannyRatio2"].ToString());
 
 
         }
@@ -426,7 +426,7 @@ namespace cyvoZa
             // Returns 0 rather than calling Max on an empty sequence, because Enumerable.Max
             // throws InvalidOperationException when there are no elements. A null or empty grid
             // therefore gives an axis maximum of 0.
-            if (data == null || !data.Any()) { return max = 0; }
+            if (data == null || !data.Any()) { return 0; }
 
             // The val codes here match axisBinding and unitsBinding, where 19 is Time. Any other
             // val leaves max at 0.

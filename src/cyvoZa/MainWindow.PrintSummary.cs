@@ -62,8 +62,6 @@ namespace cyvoZa
                 // GetTempFileName creates an empty file up front; the JPEG encoder then overwrites it
                 // through File.Create.
                 string imagePath = System.IO.Path.GetTempFileName();
-                double actualWidth = chart.DesiredSize.Width;
-                double actualHeight = chart.DesiredSize.Height;
                 // The clone is sized explicitly so the snapshot does not depend on the on-screen
                 // chart's current size.
                 var targetWidth = 950;
@@ -84,7 +82,7 @@ namespace cyvoZa
                     // The clone is never placed in a window, so its series are drawn by invoking the
                     // chart's non-public RenderSeries through reflection; if that member is renamed or
                     // removed, GetMethod returns null and the Invoke call throws.
-                    var RenderSeries = actualprintChart.GetType().GetMethod("RenderSeries", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod).Invoke(actualprintChart, new object[] { });
+                    actualprintChart.GetType().GetMethod("RenderSeries", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod).Invoke(actualprintChart, new object[] { });
 
                     var printChart = actualprintChart as FrameworkElement;
                     if (printChart != null && encoder != null)

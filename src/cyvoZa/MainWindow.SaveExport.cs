@@ -52,7 +52,6 @@ namespace cyvoZa
                     // copies must be changed together.
                     writer.WriteLine("RPM (Main), kV (Main), RPM (1st Gear), kV (1st Gear), RPM (2nd Gear), kV (2nd Gear), Speed" + unitsBinding(7, _currentunits, _tempunits) + ", Torque" + unitsBinding(8, _currentunits, _tempunits) + ", Power In" + unitsBinding(9, _currentunits, _tempunits) + ", Power Out" + unitsBinding(10, _currentunits, _tempunits) + ", Voltage" + unitsBinding(11, _currentunits, _tempunits) + ", Current" + unitsBinding(12, _currentunits, _tempunits) + ", mAh, Temp. #1" + unitsBinding(14, _currentunits, _tempunits) + ", Temp. #2" + unitsBinding(15, _currentunits, _tempunits) + ", Temp. #3" + unitsBinding(16, _currentunits, _tempunits) + ", Ambient Temp." + unitsBinding(17, _currentunits, _tempunits) + ", Units, Type of Dyno, Efficiency" + unitsBinding(18, _currentunits, _tempunits) + ", Time" + unitsBinding(19, _currentunits, _tempunits) + ", Inertia (kg·mm2), Pulse Counts, Tranny Ratio, FlywheelMarkers, Dummy");
 
-                    SfChartVMMV.chartModel chartModel = new SfChartVMMV.chartModel();
 
                     // Each run's rows follow a "Test Run #n" marker line, so a file with three
                     // runs has exactly three markers in the order 1, 2, 3. An empty run still gets
@@ -101,7 +100,6 @@ namespace cyvoZa
                 writer.WriteLine("Chart Title: ," + txtChartTitle.Text + ", Test Description: ," + txtlegend1.Text + "," + txtlegend2.Text + "," + txtlegend3.Text);
                 writer.WriteLine("RPM (Main), kV (Main), RPM (1st Gear), kV (1st Gear), RPM (2nd Gear), kV (2nd Gear), Speed" + unitsBinding(7, _currentunits, _tempunits) + ", Torque" + unitsBinding(8, _currentunits, _tempunits) + ", Power In" + unitsBinding(9, _currentunits, _tempunits) + ", Power Out" + unitsBinding(10, _currentunits, _tempunits) + ", Voltage" + unitsBinding(11, _currentunits, _tempunits) + ", Current" + unitsBinding(12, _currentunits, _tempunits) + ", mAh, Temp. #1" + unitsBinding(14, _currentunits, _tempunits) + ", Temp. #2" + unitsBinding(15, _currentunits, _tempunits) + ", Temp. #3" + unitsBinding(16, _currentunits, _tempunits) + ", Ambient Temp." + unitsBinding(17, _currentunits, _tempunits) + ", Units, Type of Dyno, Efficiency" + unitsBinding(18, _currentunits, _tempunits) + ", Time" + unitsBinding(19, _currentunits, _tempunits) + ", Inertia (kg·mm2), Pulse Counts, Tranny Ratio, FlywheelMarkers, Dummy");
 
-                SfChartVMMV.chartModel chartModel = new SfChartVMMV.chartModel();
 
                 writer.WriteLine("Test Run #1");
                 foreach (var item in ToCsv<chartModel>(grdTest1.ItemsSource as ObservableCollection<SfChartVMMV.chartModel>, new List<string> { "RPM", "KV", "RPM_1G", "KV_1G", "RPM_2G", "KV_2G", "LinearSpeed", "Torque", "PowerIn", "PowerOut", "Voltage", "Current", "mAh", "Temp1", "Temp2", "Temp3", "Temp4", "Units", "TypeDyno", "Efficiency", "Time", "Inertia", "PulseCounts", "TrannyRatio", "FlywheelMarkers", "Dummy" }))
@@ -158,7 +156,6 @@ namespace cyvoZa
                             // single run.
                             writer.WriteLine("Chart Title: ," + txtChartTitle.Text + ", Test Description: ," + txtlegend1.Text);
                             writer.WriteLine("RPM (Main), kV (Main), RPM (1st Gear), kV (1st Gear), RPM (2nd Gear), kV (2nd Gear), Speed" + unitsBinding(7, _currentunits, _tempunits) + ", Torque" + unitsBinding(8, _currentunits, _tempunits) + ", Power In" + unitsBinding(9, _currentunits, _tempunits) + ", Power Out" + unitsBinding(10, _currentunits, _tempunits) + ", Voltage" + unitsBinding(11, _currentunits, _tempunits) + ", Current" + unitsBinding(12, _currentunits, _tempunits) + ", mAh, Temp. #1" + unitsBinding(14, _currentunits, _tempunits) + ", Temp. #2" + unitsBinding(15, _currentunits, _tempunits) + ", Temp. #3" + unitsBinding(16, _currentunits, _tempunits) + ", Ambient Temp." + unitsBinding(17, _currentunits, _tempunits) + ", Units, Type of Dyno, Efficiency" + unitsBinding(18, _currentunits, _tempunits) + ", Time" + unitsBinding(19, _currentunits, _tempunits) + ", Inertia (kg·mm2), Pulse Counts, Tranny Ratio, FlywheelMarkers, Dummy");
-                            SfChartVMMV.chartModel chartModel = new SfChartVMMV.chartModel();
                             foreach (var item in ToCsv<chartModel>(grdTest1.ItemsSource as ObservableCollection<SfChartVMMV.chartModel>, new List<string> { "RPM", "KV", "RPM_1G", "KV_1G", "RPM_2G", "KV_2G", "LinearSpeed", "Torque", "PowerIn", "PowerOut", "Voltage", "Current", "mAh", "Temp1", "Temp2", "Temp3", "Temp4", "Units", "TypeDyno", "Efficiency", "Time", "Inertia", "PulseCounts", "TrannyRatio", "FlywheelMarkers", "Dummy" }))
                             {
                                 writer.WriteLine(item);
@@ -173,7 +170,6 @@ namespace cyvoZa
                             // each row is labelled by name i of this line, so reordering one list
                             // without the other shifts every column.
                             writer.WriteLine("rpm, torque, power_out, voltage, current, temp1, temp2, power_in, units, type, efficiency, time, kV, motor_inertia, counts, tranny_ratio, flywheel_marker");
-                            SfChartVMMV.chartModel chartModel = new SfChartVMMV.chartModel();
                             foreach (var item in ToCsv<chartModel>(grdTest1.ItemsSource as ObservableCollection<SfChartVMMV.chartModel>, new List<string> { "RPM", "Torque", "PowerOut", "Voltage", "Current", "Temp1", "Temp2", "PowerIn", "Units", "TypeDyno", "Efficiency", "Time", "KV", "Inertia", "PulseCounts", "TrannyRatio", "FlywheelMarkers" }))
                             {
                                 writer.WriteLine(item);
@@ -215,7 +211,6 @@ namespace cyvoZa
                         {
                             writer.WriteLine("Chart Title: ," + txtChartTitle.Text + ", Test Description: ," + txtlegend2.Text);
                             writer.WriteLine("RPM (Main), kV (Main), RPM (1st Gear), kV (1st Gear), RPM (2nd Gear), kV (2nd Gear), Speed" + unitsBinding(7, _currentunits, _tempunits) + ", Torque" + unitsBinding(8, _currentunits, _tempunits) + ", Power In" + unitsBinding(9, _currentunits, _tempunits) + ", Power Out" + unitsBinding(10, _currentunits, _tempunits) + ", Voltage" + unitsBinding(11, _currentunits, _tempunits) + ", Current" + unitsBinding(12, _currentunits, _tempunits) + ", mAh, Temp. #1" + unitsBinding(14, _currentunits, _tempunits) + ", Temp. #2" + unitsBinding(15, _currentunits, _tempunits) + ", Temp. #3" + unitsBinding(16, _currentunits, _tempunits) + ", Ambient Temp." + unitsBinding(17, _currentunits, _tempunits) + ", Units, Type of Dyno, Efficiency" + unitsBinding(18, _currentunits, _tempunits) + ", Time" + unitsBinding(19, _currentunits, _tempunits) + ", Inertia (kg·mm2), Pulse Counts, Tranny Ratio, FlywheelMarkers, Dummy");
-                            SfChartVMMV.chartModel chartModel = new SfChartVMMV.chartModel();
                             foreach (var item in ToCsv<chartModel>(grdTest2.ItemsSource as ObservableCollection<SfChartVMMV.chartModel>, new List<string> { "RPM", "KV", "RPM_1G", "KV_1G", "RPM_2G", "KV_2G", "LinearSpeed", "Torque", "PowerIn", "PowerOut", "Voltage", "Current", "mAh", "Temp1", "Temp2", "Temp3", "Temp4", "Units", "TypeDyno", "Efficiency", "Time", "Inertia", "PulseCounts", "TrannyRatio", "FlywheelMarkers", "Dummy" }))
                             {
                                 writer.WriteLine(item);
@@ -226,7 +221,6 @@ namespace cyvoZa
                         using (var writer = new StreamWriter(File.Open(filename, FileMode.Create), Encoding.GetEncoding("Windows-1252")))
                         {
                             writer.WriteLine("rpm, torque, power_out, voltage, current, temp1, temp2, power_in, units, type, efficiency, time, kV, motor_inertia, counts, tranny_ratio, flywheel_marker");
-                            SfChartVMMV.chartModel chartModel = new SfChartVMMV.chartModel();
                             foreach (var item in ToCsv<chartModel>(grdTest2.ItemsSource as ObservableCollection<SfChartVMMV.chartModel>, new List<string> { "RPM", "Torque", "PowerOut", "Voltage", "Current", "Temp1", "Temp2", "PowerIn", "Units", "TypeDyno", "Efficiency", "Time", "KV", "Inertia", "PulseCounts", "TrannyRatio", "FlywheelMarkers" }))
                             {
                                 writer.WriteLine(item);
@@ -266,7 +260,6 @@ namespace cyvoZa
                         {
                             writer.WriteLine("Chart Title: ," + txtChartTitle.Text + ", Test Description: ," + txtlegend3.Text);
                             writer.WriteLine("RPM (Main), kV (Main), RPM (1st Gear), kV (1st Gear), RPM (2nd Gear), kV (2nd Gear), Speed" + unitsBinding(7, _currentunits, _tempunits) + ", Torque" + unitsBinding(8, _currentunits, _tempunits) + ", Power In" + unitsBinding(9, _currentunits, _tempunits) + ", Power Out" + unitsBinding(10, _currentunits, _tempunits) + ", Voltage" + unitsBinding(11, _currentunits, _tempunits) + ", Current" + unitsBinding(12, _currentunits, _tempunits) + ", mAh, Temp. #1" + unitsBinding(14, _currentunits, _tempunits) + ", Temp. #2" + unitsBinding(15, _currentunits, _tempunits) + ", Temp. #3" + unitsBinding(16, _currentunits, _tempunits) + ", Ambient Temp." + unitsBinding(17, _currentunits, _tempunits) + ", Units, Type of Dyno, Efficiency" + unitsBinding(18, _currentunits, _tempunits) + ", Time" + unitsBinding(19, _currentunits, _tempunits) + ", Inertia (kg·mm2), Pulse Counts, Tranny Ratio, FlywheelMarkers, Dummy");
-                            SfChartVMMV.chartModel chartModel = new SfChartVMMV.chartModel();
                             foreach (var item in ToCsv<chartModel>(grdTest3.ItemsSource as ObservableCollection<SfChartVMMV.chartModel>, new List<string> { "RPM", "KV", "RPM_1G", "KV_1G", "RPM_2G", "KV_2G", "LinearSpeed", "Torque", "PowerIn", "PowerOut", "Voltage", "Current", "mAh", "Temp1", "Temp2", "Temp3", "Temp4", "Units", "TypeDyno", "Efficiency", "Time", "Inertia", "PulseCounts", "TrannyRatio", "FlywheelMarkers", "Dummy" }))
                             {
                                 writer.WriteLine(item);
@@ -277,7 +270,6 @@ namespace cyvoZa
                         using (var writer = new StreamWriter(File.Open(filename, FileMode.Create), Encoding.GetEncoding("Windows-1252")))
                         {
                             writer.WriteLine("rpm, torque, power_out, voltage, current, temp1, temp2, power_in, units, type, efficiency, time, kV, motor_inertia, counts, tranny_ratio, flywheel_marker");
-                            SfChartVMMV.chartModel chartModel = new SfChartVMMV.chartModel();
                             foreach (var item in ToCsv<chartModel>(grdTest3.ItemsSource as ObservableCollection<SfChartVMMV.chartModel>, new List<string> { "RPM", "Torque", "PowerOut", "Voltage", "Current", "Temp1", "Temp2", "PowerIn", "Units", "TypeDyno", "Efficiency", "Time", "KV", "Inertia", "PulseCounts", "TrannyRatio", "FlywheelMarkers" }))
                             {
                                 writer.WriteLine(item);

@@ -164,8 +164,6 @@ namespace cyvoZa
             g.DrawImage(image, 630, 0, 110, 18);
 
             string tempFilePath = System.IO.Path.GetTempFileName();
-            double W = chart.DesiredSize.Width;
-            double H = chart.DesiredSize.Height;
             int printWidth = 950;
             int printHeight = 680;
             var encoder = new System.Windows.Media.Imaging.JpegBitmapEncoder();
@@ -185,7 +183,7 @@ namespace cyvoZa
                 // chart draws its series before it is captured; Measure and Arrange alone leave
                 // the off-screen clone without plotted data. If a Syncfusion update renames or
                 // removes it, GetMethod returns null and Invoke throws.
-                var test = sfchartclone.GetType().GetMethod("RenderSeries", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.NonPublic).Invoke(sfchartclone, null);
+                sfchartclone.GetType().GetMethod("RenderSeries", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.NonPublic).Invoke(sfchartclone, null);
                 FrameworkElement container = sfchartclone;
                 if (container != null && encoder != null)
                 {

@@ -14,7 +14,7 @@ namespace cyvoZa
             {
                 VisibleLabels.Clear();
 
-                double val, difference, val2;
+                double val, difference;
                 // Step is one tenth of the visible range, so 0 to 50 gives labels every 5.
                 difference = (VisibleRange.End - VisibleRange.Start) / 10;
                 // TickPositions is non-public; when it is not found, the ticks keep the positions

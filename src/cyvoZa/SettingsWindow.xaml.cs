@@ -615,7 +615,6 @@ namespace cyvoZa
             ofd.Filter = "DALRANIX Firmware|*.pro";
             if (ofd.ShowDialog() == true)
             {
-                var safefilename = ofd.SafeFileName;
                 var filename = ofd.FileName;
 
                 if (MessageBox.Show("You are about to update the firmware of your DALRANIX's Dyno. DO NOT disconnect the dyno until the firmware update its finished. Click 'OK' to continue with the update.", "Firmware Update", MessageBoxButton.OKCancel, MessageBoxImage.Exclamation) == MessageBoxResult.OK)
@@ -730,10 +729,10 @@ namespace cyvoZa
                 case 0:
                     break;
                 case 1:
-                    Syncfusion.SfSkinManager.SfSkinManager.SetVisualStyle((System.Windows.DependencyObject)this, Syncfusion.SfSkinManager.VisualStyles.VisualStudio2013);
+                    Syncfusion.SfSkinManager.SfSkinManager.SetVisualStyle(this, Syncfusion.SfSkinManager.VisualStyles.VisualStudio2013);
                     break;
                 case 2:
-                    Syncfusion.SfSkinManager.SfSkinManager.SetVisualStyle((System.Windows.DependencyObject)this, Syncfusion.SfSkinManager.VisualStyles.Metro);
+                    Syncfusion.SfSkinManager.SfSkinManager.SetVisualStyle(this, Syncfusion.SfSkinManager.VisualStyles.Metro);
                     break;
                 default:
                     break;
