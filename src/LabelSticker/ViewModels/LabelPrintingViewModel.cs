@@ -1240,7 +1240,8 @@ namespace LabelSticker.ViewModels
         //Manage sheets
         /// <summary>
         /// If exist in db return sheet id. Otherwise insert new sheet and return inserted id.
-        /// So this function will always return valid sheet id.
+        /// If an insert fails, the rows inserted so far are deleted and InvalidOperationException
+        /// is thrown.
         /// </summary>
         /// <returns></returns>
         public int ManageSheet()
@@ -1282,7 +1283,7 @@ namespace LabelSticker.ViewModels
                     // The identity comes back as a double. Converting it to text and back with
                     // int.Parse works only for a whole number within int range that ToString
                     // writes without an exponent. Any other value throws, and the catch below
-                    // handles it.
+                    // deletes the rows and passes that exception on.
                     return  int.Parse(id.ToString());
                 }
                 catch (Exception)
@@ -1299,9 +1300,8 @@ namespace LabelSticker.ViewModels
             }
             else
             {
-                if (ret == "") ret = "0";
-                // int.Parse throws FormatException on text that is not an integer. Unlike the
-                // insert path, this path does not catch it.
+                // int.Parse throws FormatException on text that is not an integer; there is
+                // nothing to delete on this path.
                 return int.Parse(ret);
             }
         }
@@ -1314,7 +1314,7 @@ namespace LabelSticker.ViewModels
         {
             // Reads every slot row of the sheet. sheetid is an int, so the text added to the query
             // holds only digits and a possible minus sign.
-            strsql = "select BoxLabel,BoxModel,BoxDesc,BoxPn,isPrinted from SheetLabel where SheetId = " +sheetid ?? "";
+            strsql = "select BoxLabel,BoxModel,BoxDesc,BoxPn,isPrinted from SheetLabel where SheetId = " +sheetid;
             ObservableCollection<SheetLabel> obj = new ObservableCollection<SheetLabel>(DbClass.DataReaderMapToList<SheetLabel>(db.GetReader(strsql)));
             if(obj!=null)
             {
