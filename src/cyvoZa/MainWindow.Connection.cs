@@ -122,9 +122,9 @@ namespace cyvoZa
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             // The label toolbar is shown only when this application-data database folder exists.
-            string app_constants = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\dalraNix\Database";
+            string databaseFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\dalraNix\Database";
 
-            if (Directory.Exists(app_constants))
+            if (Directory.Exists(databaseFolder))
             {
                 cmdLabelToolbar.Visibility = Visibility.Visible;
             }

@@ -255,9 +255,9 @@ namespace cyvoZa
                 }
                 // SafeFileName is the bare file name used for display; FileName is the full path
                 // used to read the file.
-                string fileNamePath = OPDLG.SafeFileName;
+                string fileName = OPDLG.SafeFileName;
                 string filePath = OPDLG.FileName;
-                openDynoTest(filePath, fileNamePath);
+                openDynoTest(filePath, fileName);
             }
         }
 
@@ -509,9 +509,9 @@ namespace cyvoZa
             Nullable<bool> result = OPDLG.ShowDialog();
             if (result == true)
             {
-                string fileNamePath = OPDLG.SafeFileName;
+                string fileName = OPDLG.SafeFileName;
                 string filePath = OPDLG.FileName;
-                importDynoTest(filePath, 1, fileNamePath);
+                importDynoTest(filePath, 1, fileName);
             }
         }
 
@@ -525,9 +525,9 @@ namespace cyvoZa
             Nullable<bool> result = OPDLG.ShowDialog();
             if (result == true)
             {
-                string fileNamePath = OPDLG.SafeFileName;
+                string fileName = OPDLG.SafeFileName;
                 string filePath = OPDLG.FileName;
-                importDynoTest(filePath, 2, fileNamePath);
+                importDynoTest(filePath, 2, fileName);
             }
         }
 
@@ -541,9 +541,9 @@ namespace cyvoZa
             Nullable<bool> result = OPDLG.ShowDialog();
             if (result == true)
             {
-                string fileNamePath = OPDLG.SafeFileName;
+                string fileName = OPDLG.SafeFileName;
                 string filePath = OPDLG.FileName;
-                importDynoTest(filePath, 3, fileNamePath);
+                importDynoTest(filePath, 3, fileName);
             }
         }
 
