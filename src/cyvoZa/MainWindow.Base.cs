@@ -30,9 +30,6 @@ namespace cyvoZa
     using System.Timers;
 
     using Pololu.Usc;
-    using System.Diagnostics;
-    using System.Collections.Generic;
-	using System.Collections.ObjectModel;
 
     public partial class MainWindow : Window
     {
