@@ -77,13 +77,13 @@ namespace cyvoZa
         public float _tirediameter = 0;
         public float first_time = 0;
         public float _time = 0;
-        public float _oldNewline14 = 0;
+        public float _oldTimestamp = 0;
         public float _oldTime = 0;
         /// <summary>
-        /// Units code 1 means metric; temperature code 1 is Celsius and 2 Fahrenheit.
+        /// Units code 1 means metric; temperature code 1 is Fahrenheit and 2 Celsius.
         /// </summary>
         public int _currentunits = 1; //1=Metric
-        public int _tempunits = 1; //1=C //2=F
+        public int _tempunits = 1; //1=F //2=C
         public bool LogData = false;
         public int TestToLog = 1;
         public bool overflowed = false;
@@ -380,7 +380,7 @@ namespace cyvoZa
                             }
                             else if (_time < _oldTime)
                             {
-                                float secondsElapsed = (float.Parse(ddata[14], CultureInfo.InvariantCulture) - _oldNewline14) / 1000000;
+                                float secondsElapsed = (float.Parse(ddata[14], CultureInfo.InvariantCulture) - _oldTimestamp) / 1000000;
                                 _time = _oldTime + secondsElapsed;
                             }
 
@@ -623,7 +623,7 @@ namespace cyvoZa
                     // These run for every parsed line, logged or not, so the backward-time checks
                     // always compare against the line just before.
                     _oldTime = _time;
-                    _oldNewline14 = float.Parse(ddata[14], CultureInfo.InvariantCulture);
+                    _oldTimestamp = float.Parse(ddata[14], CultureInfo.InvariantCulture);
                 }
                 catch
                 {
