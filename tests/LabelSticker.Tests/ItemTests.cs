@@ -68,6 +68,17 @@ namespace LabelSticker.Tests
         }
 
         [Fact]
+        public void AddItemReportsFailedInsert()
+        {
+            // The database refuses the row, as a locked or read-only file would.
+            Assert.True(db.execSQL("Create trigger refuse before insert on tblItem begin select raise(abort, 'refused'); end"));
+            var item = NewItem(1, 1, "S1");
+
+            Assert.Equal("Unable to save item", item.Additem());
+            Assert.Equal(0, item.ItemId);
+        }
+
+        [Fact]
         public void DeleteItemRemovesIt()
         {
             var item = NewItem(1, 1, "S1");

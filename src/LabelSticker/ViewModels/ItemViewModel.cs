@@ -320,11 +320,17 @@ namespace LabelSticker.ViewModels
                             // SerialNo. New items always start with IsPrinted 0.
                             strsql = "Insert into tblItem(ModelId,TypeId,RPM,Power,Eff,Torque,PN,SerialNo,IsPrinted) values ("+SelectedModel+","+SelectedType+",?,?,?,?,?,?,0) ";
                             // The double identity goes through its text form, for example 42.0 →
-                            // "42" → 42. A failed insert yields 0, so ItemId stays 0 and the next
-                            // save inserts again.
+                            // "42" → 42. A failed insert yields 0, so ItemId stays 0, the user is
+                            // told nothing was saved and the next save inserts again.
                             int id = int.Parse(db.getIdentityAfterInsert(strsql, RPM, Power, Eff ?? "", Torque, PN, SerialNo).ToString());
                             this.ItemId = id;
-                            ErrorLabel = "Item saved successfully";
+                            if (id != 0)
+                            {
+                                ErrorLabel = "Item saved successfully";
+                            }
+                            else {
+                                ErrorLabel = "Unable to save item";
+                            }
                         }else{
                             // The bool is concatenated as the text True or False, which Access SQL
                             // reads as boolean literals. The parameter order matches the insert.
