@@ -25,6 +25,8 @@ namespace cyvoZa
         public int errortries = 0;
         readonly BackgroundWorker backgroundWorker = new BackgroundWorker();
         private delegate void finishedProcessDelegate(string output);
+        // Set by the worker: true only when the programmer exited with code 0.
+        bool firmwareUpdated = false;
 
         int cmbtypeofdyno, cmbfrequency, cmbunits, cmbflywheel,
             cmbflywheel2, cmbflywheel_pulley,
@@ -660,6 +662,7 @@ namespace cyvoZa
         void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             string output = "Nothing was returned. Perhaps the command didn't run at all?";
+            firmwareUpdated = false;
 
             try
             {
@@ -684,12 +687,16 @@ namespace cyvoZa
 
                 stdin.AutoFlush = true;
                 stdin.WriteLine(argument);
+                // cmd then exits with the programmer's exit code, which tells a failed flash.
+                stdin.WriteLine("exit %errorlevel%");
                 stdin.Close();
                 // Stderr is read in the background while stdout is read to the end, so neither
                 // pipe can fill up and block the programmer.
                 var errorTask = stderr.ReadToEndAsync();
                 output = stdout.ReadToEnd();
                 output = output + errorTask.Result;                                      // Read the Output
+                p.WaitForExit();
+                firmwareUpdated = p.ExitCode == 0;
             }
             catch (Exception exception)
             {
@@ -702,9 +709,9 @@ namespace cyvoZa
             Dispatcher.BeginInvoke(new finishedProcessDelegate(finishedProcess), output);
         }
         /// <summary>
-        /// This reports success whatever the output says, then reconnects and starts the mandatory
-        /// factory reset. factoryreset snapshots the combos first, which were just re-requested
-        /// from the board.
+        /// This reconnects, then, only when the programmer succeeded, reports success and starts
+        /// the mandatory factory reset. factoryreset snapshots the combos first, which were just
+        /// re-requested from the board.
         /// </summary>
         private void finishedProcess(string output)
         {
@@ -714,6 +721,12 @@ namespace cyvoZa
             connectDynoSettings();
             stsStatus.Content = "Firmware update finished!";
             progressbar.Visibility = Visibility.Hidden;
+            if (!firmwareUpdated)
+            {
+                MessageBox.Show("The firmware update failed. See the programmer's output.", "Update Firmware", MessageBoxButton.OK, MessageBoxImage.Error);
+                stsStatus.Content = "";
+                return;
+            }
             MessageBox.Show("Firmware Update was successfully updated.", "Update Firmware", MessageBoxButton.OK, MessageBoxImage.Exclamation);
             stsStatus.Content = "";
             MessageBox.Show("After every firmware update, a factory reset is required. Factory reset will start now.", "Factory Reset", MessageBoxButton.OK, MessageBoxImage.Information);
